@@ -1,0 +1,63 @@
+/*
+ * Converts between millisecond Unix timestamps and local DateTime values. Each is measured from 1
+ * January 1970, shifted to local time by the machine's time zone.
+ */
+using System;
+
+namespace ZENDARIX.Project.Utils.UnixTimeStamp
+{
+    /// <summary>
+    /// Unix时间戳的使用学习，获取当前时间戳
+    /// </summary>
+    public class UnixTimeStampCore
+    {
+        /// <summary>
+        /// 将毫秒级Unix时间戳转换为c# DateTime时间格式
+        /// </summary>
+        /// <param name="timeStamp">毫秒级时间戳</param>
+        /// <returns>DateTime</returns>
+        public static DateTime GetTime(string timeStamp)
+        {
+            return TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddMilliseconds(Convert.ToDouble(timeStamp));
+           
+        }
+
+
+
+        /// <summary>
+        /// 将c# DateTime时间格式转换为Unix时间戳格式
+        /// </summary>
+        /// <param name="time"> 时间</param>
+        /// <returns>long</returns>
+        public static long ConvertDateTimeInt(System.DateTime time)
+        {
+            System.DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
+            // Inverse of GetTime: the span from the local epoch in milliseconds, rounded by
+            // Convert.ToInt64.
+            return Convert.ToInt64((time - startTime).TotalMilliseconds);
+            //TimeZone --- .NET Framework 中的 TimeZone 类可帮助您为任何时区做这些时间换算。例如：北京时间转日本时间；Framework 还提供 TimeZoneInfo.ConvertTime 方法。
+            //CurrentTimeZone属性得到当前机器的时区，每年这个值大约变化两次(显示日光节约时间)。
+            // ToLocalTime() 根据本地时区转换时间变量 (DateTime) 的值。
+        }
+
+
+
+        /// <summary>
+        /// 将Unix时间戳格式Long类型 long timeStamp = 1520222264789/1000转换为c# DateTime时间格式
+        /// </summary>
+        /// <param name="timeStamp">long类型时间</param>
+        /// <returns></returns>
+        public static DateTime GetDateTime(string timeStamp)
+        {
+            DateTime dateTimeStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            // Integer division drops the milliseconds, and appending seven zeros turns seconds
+            // into ticks. Example: "1520222264789" becomes 1520222264 seconds, then
+            // 15202222640000000 ticks.
+            long lTime = long.Parse(long.Parse(timeStamp) / 1000 + "0000000");
+            TimeSpan toNow = new TimeSpan(lTime);
+            DateTime dateTime = dateTimeStart.Add(toNow);
+            return dateTime;
+        }
+
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace ZENDARIX.Project.Dtos
+{
+    /// <summary> 
+    /// Desc:角色园区关联表 
+    /// Default:
+    /// Creation Time: 2020-07-10 18:05:15 
+    /// </summary>
+    public class DM_Role_Park
+    {
+        /// <summary>
+        /// Desc:角色Id
+        /// Default:
+        /// Nullable:False
+        /// </summary>           
+        [SqlSugar.SugarColumn( IsPrimaryKey = true)]
+        public decimal IdRole { get; set; }
+
+        /// <summary>
+        /// Desc:园区Id
+        /// Default:
+        /// Nullable:False
+        /// </summary>           
+        [SqlSugar.SugarColumn( IsPrimaryKey = true)]
+        public decimal IdPark { get; set; }
+
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+
+namespace ZENDARIX.Project.Dtos
+{
+    /// <summary> 
+    /// Desc:EL_AnnualLeaveDetail
+    /// Default:
+    /// Creation Time: 2021-02-02 15:57:35 
+    /// </summary>
+    public class EL_AnnualLeaveDetail
+    {
+        /// <summary>
+        /// Desc:主键
+        /// Default:identity(1,1)
+        /// Nullable:False
+        /// </summary>           
+        [SqlSugar.SugarColumn(IsPrimaryKey = true, IsIdentity = true)]
+        public decimal Id { get; set; }
+
+        /// <summary>
+        /// Desc:假别主键
+        /// Default:
+        /// Nullable:False
+        /// </summary>           
+        public decimal IdExpertsLeaveRecords { get; set; }
+
+        /// <summary>
+        /// Desc:日期
+        /// Default:
+        /// Nullable:False
+        /// </summary>           
+        public string date { get; set; }
+
+        /// <summary>
+        /// Desc:当天年假时长
+        /// Default:
+        /// Nullable:False
+        /// </summary>           
+        public decimal DailyAnnualLeaveHours { get; set; }
+    }
+}
