@@ -339,5 +339,15 @@ namespace ZENDARIX.Project.Dtos.世达
         /// </summary>
         public decimal ApprovalStatus { get; set; }
 
+        /// <summary>
+        /// 是否已同步到宜搭
+        /// </summary>
+        public bool? IsSyncYida { get; set; }
+
+        /// <summary>
+        /// 更新时间
+        /// </summary>
+        public DateTime? UpdateTime { get; set; }
+
     }
 }

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using MySqlConnector;
+using Xunit;
+using ZENDARIX.Project.Utils;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SFA.Tests
+{
+    /// <summary>The databases of appsettings.json, which the programs use too.</summary>
+    public static class Db
+    {
+        public static string Sfa => AppSettings.Get("ConnectionStrings.DbContext");
+        public static string ProCloud => AppSettings.Get("ConnectionStrings.ProCloudDbContext");
+
+        public static void Execute(string connectionString, string sql, params (string Name, object Value)[] parameters)
+        {
+            using var connection = new MySqlConnection(connectionString);
+            connection.Open();
+            using var command = new MySqlCommand(sql, connection);
+            foreach (var (name, value) in parameters)
+            {
+                command.Parameters.AddWithValue(name, value ?? DBNull.Value);
+            }
+            command.ExecuteNonQuery();
+        }
+
+        public static void Truncate(string connectionString, params string[] tables)
+        {
+            Execute(connectionString, string.Concat(tables.Select(t => "TRUNCATE TABLE `" + t + "`;")));
+        }
+
+        public static List<Dictionary<string, object>> Rows(string connectionString, string sql)
+        {
+            using var connection = new MySqlConnection(connectionString);
+            connection.Open();
+            using var command = new MySqlCommand(sql, connection);
+            using var reader = command.ExecuteReader();
+            var rows = new List<Dictionary<string, object>>();
+            while (reader.Read())
+            {
+                rows.Add(Enumerable.Range(0, reader.FieldCount).ToDictionary(reader.GetName, i => reader.IsDBNull(i) ? null : reader.GetValue(i)));
+            }
+            return rows;
+        }
+    }
+
+    /// <summary>Runs a built program from its own output folder, as the scheduler does.</summary>
+    public static class ProgramRunner
+    {
+        public static string Root
+        {
+            get
+            {
+                var dir = new DirectoryInfo(AppContext.BaseDirectory);
+                while (!File.Exists(Path.Combine(dir.FullName, "SFA.sln")))
+                {
+                    dir = dir.Parent;
+                }
+                return dir.FullName;
+            }
+        }
+
+        public static string OutputFolder(string folder)
+        {
+            string configuration = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar)).Parent.Name;
+            return Path.Combine(Root, folder, "bin", configuration, "net10.0");
+        }
+
+        /// <summary>Runs the program with a fresh log; returns its console output and what it logged.</summary>
+        public static (string Output, string Log) Run(string folder, string assemblyName)
+        {
+            string output = OutputFolder(folder);
+            string logDir = Path.Combine(output, "Log");
+            if (Directory.Exists(logDir))
+            {
+                Directory.Delete(logDir, true);
+            }
+            var start = new ProcessStartInfo("dotnet", Path.Combine(output, assemblyName + ".dll"))
+            {
+                WorkingDirectory = output,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            using var process = Process.Start(start);
+            string stdout = process.StandardOutput.ReadToEnd();
+            string stderr = process.StandardError.ReadToEnd();
+            Assert.True(process.WaitForExit(120000), "program did not end");
+            Assert.True(process.ExitCode == 0, "exit code " + process.ExitCode + ": " + stdout + stderr);
+            string log = Directory.Exists(logDir) ? string.Concat(Directory.GetFiles(logDir).Select(File.ReadAllText)) : "";
+            return (stdout, log);
+        }
+    }
+}
