@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using MySqlConnector;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using ZENDARIX.Project.Utils;
 
@@ -94,5 +95,40 @@ namespace SFA.Tests
             string log = Directory.Exists(logDir) ? string.Concat(Directory.GetFiles(logDir).Select(File.ReadAllText)) : "";
             return (stdout, log);
         }
+    }
+
+    /// <summary>The data files of the two stand-in instances that tests/run.sh starts.</summary>
+    public static class StandIn
+    {
+        public const string Production = "production";
+        public const string Test = "test";
+
+        private static string File(string instance) => Path.Combine(ProgramRunner.Root, "tests", ".standin", instance + ".json");
+
+        public static void Seed(string instance, object data) => System.IO.File.WriteAllText(File(instance), JObject.FromObject(data).ToString());
+
+        public static JObject Data(string instance) => JObject.Parse(System.IO.File.ReadAllText(File(instance)));
+
+        /// <summary>The ICS data both instances start from: the login of HttpRequestHelper and one gift with two SKUs.</summary>
+        public static object Ics(int stock1 = 10, int stock2 = 5) => new
+        {
+            users = new[] { new { UserName = "api_user", Password = "YOUR_PASSWORD", UserInfoID = 10000, UserRoleID = 3 } },
+            products = new[]
+            {
+                new
+                {
+                    ProductID = 1, ProductName = "保温杯", IntegralPrice = 120.5, ProductStatus = 1,
+                    List_ProductSku = new[]
+                    {
+                        new { ProductSkuID = 101, SkuName = "红色", StockCount = stock1 },
+                        new { ProductSkuID = 102, SkuName = "蓝色", StockCount = stock2 },
+                    },
+                },
+            },
+            activityKey = "YOUR_APP_SECRET",
+        };
+
+        public static int Stock(string instance, long skuId) =>
+            (int)Data(instance).SelectTokens("products[*].List_ProductSku[*]").First(s => (long)s["ProductSkuID"] == skuId)["StockCount"];
     }
 }

@@ -18,5 +18,15 @@ namespace ZENDARIX.Project.Utils
         {
             return settings.SelectToken(path)?.ToString();
         }
+
+        /// <summary>
+        /// 按设置 HostMap（主机名 → 本机基地址）改写请求地址；没有对应项的主机原样返回
+        /// </summary>
+        public static string MapHost(string url)
+        {
+            Uri uri = new Uri(url);
+            string baseAddress = settings["HostMap"]?[uri.Host]?.ToString();
+            return baseAddress == null ? url : baseAddress.TrimEnd('/') + uri.PathAndQuery;
+        }
     }
 }

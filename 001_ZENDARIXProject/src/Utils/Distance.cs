@@ -76,7 +76,7 @@ namespace ZENDARIX.Project.Utils
                 // The request waits at most 15 seconds and does not follow redirects. A timeout or
                 // an error status makes GetResponse throw, and the catch then logs it and returns
                 // null.
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(URI);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(AppSettings.MapHost(URI));
                 request.Method = "GET";
                 request.ContentType = "application/json; charset=utf-8";
                 request.Accept = "*/*";

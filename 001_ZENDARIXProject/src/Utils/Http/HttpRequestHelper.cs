@@ -126,7 +126,7 @@ namespace ZENDARIX.Project.Utils.Http
             // postData is sent as a single form field named jsonStr, and authorizationStr goes
             // unchanged into the Authorization header. Timeout -1 leaves the request with no
             // client-side timeout.
-            var client = new RestClient(url);
+            var client = new RestClient(AppSettings.MapHost(url));
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Authorization", authorizationStr);
@@ -167,7 +167,7 @@ namespace ZENDARIX.Project.Utils.Http
             // Lists products from the production host with a fixed UserInfoID parameter and no
             // Authorization header.
             string url = "https://api.store.example/api/FProduct/ProductList";
-            var client = new RestClient(url);
+            var client = new RestClient(AppSettings.MapHost(url));
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
@@ -185,7 +185,7 @@ namespace ZENDARIX.Project.Utils.Http
             // The same listing call over plain HTTP to a test host, read into ContentModel_pro,
             // which maps only the product ID and name.
             string url = "http://test2.store.example/api/FProduct/ProductList";
-            var client = new RestClient(url);
+            var client = new RestClient(AppSettings.MapHost(url));
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
@@ -307,7 +307,7 @@ namespace ZENDARIX.Project.Utils.Http
                 // stock calls send as Authorization, and ExpireTime comes back as text. Only the
                 // status code is written to the console.
                 string url = "https://api.store.example/api/FUser/FUserLogin";
-                var client = new RestClient(url);
+                var client = new RestClient(AppSettings.MapHost(url));
                 client.Timeout = -1;
                 var request = new RestRequest(Method.POST);
                 request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
@@ -342,7 +342,7 @@ namespace ZENDARIX.Project.Utils.Http
             // The same login as GetICSToken against a test host, with no catch; it logs the status
             // code through LogHelper instead of the console.
             string url = "https://test1.store.example/api/FUser/FUserLogin";
-            var client = new RestClient(url);
+            var client = new RestClient(AppSettings.MapHost(url));
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
@@ -370,7 +370,7 @@ namespace ZENDARIX.Project.Utils.Http
             // receives.
             string url = "https://api.store.example/api/FProduct/FrozenInventory";
            
-            var client = new RestClient(url);
+            var client = new RestClient(AppSettings.MapHost(url));
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
@@ -402,7 +402,7 @@ namespace ZENDARIX.Project.Utils.Http
             // SKU ID.
             string url = "https://test1.store.example/api/FProduct/FrozenInventory";
 
-            var client = new RestClient(url);
+            var client = new RestClient(AppSettings.MapHost(url));
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
@@ -432,7 +432,7 @@ namespace ZENDARIX.Project.Utils.Http
             // Restore sends only the SKU ID and the quantity, with no ActID as the freeze call
             // has, and the token goes out unchanged as Authorization.
             string url = "https://api.store.example/api/FProduct/FRestoreInventory";
-            var client = new RestClient(url);
+            var client = new RestClient(AppSettings.MapHost(url));
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
@@ -462,7 +462,7 @@ namespace ZENDARIX.Project.Utils.Http
             // The same restore request as ICSReturnStock, sent over plain HTTP to a different test
             // host than the _Test login and freeze calls.
             string url = "http://test2.store.example/api/FProduct/FRestoreInventory";
-            var client = new RestClient(url);
+            var client = new RestClient(AppSettings.MapHost(url));
             client.Timeout = -1;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
