@@ -1,9 +1,9 @@
 /*
  * Stand-in server for the outside hosts the jobs call and that cannot be had here: the ICS store
- * and activity service (Ics.cs) and AMap geocoding (Amap.cs). It is not the real service: it keeps
- * its state in one JSON data file, which it reads on each request and writes back after each
- * change, so a run is seeded and checked through that file. Start one instance for the production
- * hosts and one for the test hosts, each with its own file:
+ * and activity service (Ics.cs), AMap geocoding (Amap.cs) and the YiDA open API (YiDa.cs). It is
+ * not the real service: it keeps its state in one JSON data file, which it reads on each request
+ * and writes back after each change, so a run is seeded and checked through that file. Start one
+ * instance for the production hosts and one for the test hosts, each with its own file:
  *   dotnet StandIn.dll --urls http://127.0.0.1:5080 --data production.json
  * appsettings.json (HostMap) points the hosts named in the code at these addresses.
  */
@@ -19,6 +19,7 @@ var app = WebApplication.Create(args);
 DataFile.Path = app.Configuration["data"] ?? throw new ArgumentException("--data <file> is required");
 Ics.Map(app);
 Amap.Map(app);
+YiDa.Map(app);
 app.Run();
 
 /// <summary>The data file: every request works on it under one lock.</summary>

@@ -128,6 +128,16 @@ namespace SFA.Tests
             activityKey = "YOUR_APP_SECRET",
         };
 
+        /// <summary>The app credentials of appsettings.json.</summary>
+        public static object YiDaApp => new { appType = "APP_SFA", systemToken = "YOUR_SYSTEM_TOKEN", userId = "sfa_sync" };
+
+        public static object Instance(string id, string formUuid, object data, string status = null, string approvedResult = null, string title = "") =>
+            new { id, formUuid, title, instanceStatus = status, approvedResult, data = JObject.FromObject(data) };
+
+        /// <summary>The YiDA instances of a form.</summary>
+        public static List<JToken> Instances(string instance, string formUuid) =>
+            Data(instance)["yidaInstances"].Where(i => (string)i["formUuid"] == formUuid).ToList();
+
         public static int Stock(string instance, long skuId) =>
             (int)Data(instance).SelectTokens("products[*].List_ProductSku[*]").First(s => (long)s["ProductSkuID"] == skuId)["StockCount"];
     }
