@@ -179,6 +179,20 @@ CREATE TABLE `SFA_Product` (
   `IsSync` TINYINT(1)
 );
 
+CREATE TABLE `YD_SyncPromotionMeetingRecord` (
+  `Id` BIGINT AUTO_INCREMENT PRIMARY KEY,
+  `Title` TEXT,
+  `PresentSkuId` TEXT,
+  `PresentName` TEXT,
+  `PresentCount` INT,
+  `IsDongjie` TINYINT(1),
+  `NoDongjieMemo` TEXT,
+  `IsReturn` TINYINT(1),
+  `NoReturnMemo` TEXT,
+  `IsSync` TINYINT(1),
+  `NoSyncMemo` TEXT
+);
+
 DROP DATABASE IF EXISTS procloud;
 CREATE DATABASE procloud CHARACTER SET utf8mb4;
 USE procloud;

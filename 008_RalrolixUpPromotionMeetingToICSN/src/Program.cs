@@ -149,7 +149,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                             if (ICStokenTest != "")
                                             {
                                                 LogHelper.WriteLog("可以获取到测试token", "冻结测试");
-                                                HttpRequestHelper.ICSDongjie dongjiesTest = HttpRequestHelper.ICSDongjieStock_Test(ICStokenTest, long.Parse(pre.skuid), pre.count);
+                                                HttpRequestHelper.ICSDongjie dongjiesTest = HttpRequestHelper.ICSDongjieStock_Test(ICStokenTest, long.Parse(pre.skuid), pre.count, fieldData.textField_l0kqak3l);
                                                 LogHelper.WriteLog($"skuid：{pre.skuid}，冻结测试返回：" + JsonConvert.SerializeObject(dongjiesTest), "冻结测试");
                                             }
 

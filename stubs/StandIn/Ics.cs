@@ -4,7 +4,7 @@
  *   tokens:     [{Token, UserName, ExpireTime}]                 written by the login
  *   products:   [{ProductID, ProductName, IntegralPrice, ProductStatus, List_ProductSku: [{ProductSkuID, SkuName, StockCount}]}]
  *   frozen:     [{ActID, ProductSkuID, Quantity}]                written by the freeze
- *   activityKey: the Authorization value the activity service accepts
+ *   activityKeys: [the Authorization values the activity service accepts]
  *   activities: [the activities created, as posted in jsonStr]
  * Success is Code 200; a failure has another Code and a Msg saying why.
  */
@@ -83,7 +83,7 @@ static class Ics
             string key = request.Headers.Authorization;
             return DataFile.Use(data =>
             {
-                if (string.IsNullOrEmpty(key) || key != (string)data["activityKey"])
+                if (!data.List("activityKeys").Any(k => (string)k == key))
                 {
                     return new { Code = "401", Msg = "授权失败" };
                 }

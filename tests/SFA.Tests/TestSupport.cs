@@ -125,7 +125,7 @@ namespace SFA.Tests
                     },
                 },
             },
-            activityKey = "YOUR_APP_SECRET",
+            activityKeys = new[] { "YOUR_APP_SECRET", "YOUR_ICS_API_KEY" },
         };
 
         /// <summary>The app credentials of appsettings.json.</summary>
