@@ -8,7 +8,8 @@ USE sfa;
 CREATE TABLE `OR_Person` (
   `Id` DECIMAL(18,4),
   `PsnNum` TEXT,
-  `Name` TEXT
+  `Name` TEXT,
+  `CodeDepartment` TEXT
 );
 
 CREATE TABLE `AC_SysUsers` (
@@ -191,6 +192,80 @@ CREATE TABLE `YD_SyncPromotionMeetingRecord` (
   `NoReturnMemo` TEXT,
   `IsSync` TINYINT(1),
   `NoSyncMemo` TEXT
+);
+
+CREATE TABLE `OR_PersonExtension` (
+  `Id` BIGINT AUTO_INCREMENT PRIMARY KEY,
+  `UserId` TEXT,
+  `IdPerson` DECIMAL(18,4),
+  `ManagerUserid` TEXT,
+  `SAPCode` TEXT,
+  `OfficeSpace` TEXT,
+  `PostLevel` TEXT,
+  `CostCenter` TEXT,
+  `SalesArea` TEXT
+);
+
+CREATE TABLE `DV_DayVisitRecord` (
+  `Id` BIGINT AUTO_INCREMENT PRIMARY KEY,
+  `IdCreater` DECIMAL(18,4),
+  `Creater` TEXT,
+  `CreateTime` DATETIME,
+  `Ps` TINYINT(1),
+  `BuId` DECIMAL(18,4),
+  `VisitCustomerId` DECIMAL(18,4),
+  `VisitTime` TEXT,
+  `InAddress` TEXT,
+  `InTime` DATETIME,
+  `InLongitude` TEXT,
+  `InLatitude` TEXT,
+  `OutAddress` TEXT,
+  `OutTime` DATETIME,
+  `OutLongitude` TEXT,
+  `OutLatitude` TEXT,
+  `VisitState` DECIMAL(18,4),
+  `DayVisitNumber` TEXT,
+  `IdVisitType` DECIMAL(18,4),
+  `IdProject` DECIMAL(18,4),
+  `IdVisitStage` DECIMAL(18,4),
+  `VisitPlan` TEXT,
+  `TargetAmount` DECIMAL(18,4),
+  `IsKnowChannel` TINYINT(1),
+  `IdChannelType` DECIMAL(18,4),
+  `ChannelName` TEXT,
+  `IdCompetingGoods` DECIMAL(18,4),
+  `GoodsMemo` TEXT,
+  `IdContacts` TEXT,
+  `IsWithCustomer` TINYINT(1),
+  `IdDealer` DECIMAL(18,4),
+  `IdTerminal` DECIMAL(18,4),
+  `IsSupplier` TINYINT(1),
+  `IsAgainVisit` TINYINT(1),
+  `Reason` TEXT,
+  `AgainVisitTime` TEXT,
+  `IsUseProduct` TINYINT(1),
+  `IdProduct` DECIMAL(18,4),
+  `VisitResult` TEXT,
+  `VisitSum` TEXT,
+  `Memo` TEXT,
+  `CcIdStr` TEXT,
+  `PredictAmount` DECIMAL(18,4),
+  `PredictOrderDate` TEXT,
+  `OrderAmount` DECIMAL(18,4),
+  `IdCustJing` DECIMAL(18,4),
+  `LoseOrder` TEXT,
+  `CcCheckTime` DATETIME
+);
+
+CREATE TABLE `DV_VisitStage` (
+  `Id` BIGINT AUTO_INCREMENT PRIMARY KEY,
+  `Sn` DECIMAL(18,4),
+  `Ps` TINYINT(1),
+  `CreateTime` DATETIME,
+  `Name` TEXT,
+  `Definition` TEXT,
+  `Describe` TEXT,
+  `IdType` DECIMAL(18,4)
 );
 
 DROP DATABASE IF EXISTS procloud;

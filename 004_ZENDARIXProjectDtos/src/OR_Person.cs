@@ -19,5 +19,10 @@ namespace ZENDARIX.Project.Dtos
         /// 姓名
         /// </summary>
         public string Name { get; set; }
+
+        /// <summary>
+        /// 所属部门（OR_Department.CodeDepartment）
+        /// </summary>
+        public string CodeDepartment { get; set; }
     }
 }
