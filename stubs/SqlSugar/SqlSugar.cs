@@ -267,9 +267,9 @@ namespace SqlSugar
             List<T> targets = rows ?? client.Queryable<T>().Where(where ?? (row => true)).ToList();
             if (setColumns == null)
             {
-                var columns = SqlSugarClient.Columns(typeof(T)).Where(p => p != key).ToList();
-                return client.Execute(UpdateSql(columns.Select(c => c.Name), key),
-                    targets.Select(row => SqlSugarClient.Columns(typeof(T)).ToDictionary(c => c.Name, c => c.GetValue(row))));
+                var columns = SqlSugarClient.Columns(typeof(T));
+                return client.Execute(UpdateSql(columns.Where(p => p != key).Select(c => c.Name), key),
+                    targets.Select(row => columns.ToDictionary(c => c.Name, c => c.GetValue(row))));
             }
             // it => new T { A = ..., B = ... }: each assigned value is worked out for the row it updates.
             var bindings = ((MemberInitExpression)setColumns.Body).Bindings.Cast<MemberAssignment>()
