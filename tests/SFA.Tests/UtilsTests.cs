@@ -22,6 +22,7 @@ namespace SFA.Tests
             Assert.Equal(2, GetWeek.DatePart(new DateTime(2024, 1, 10)));  // a Wednesday
             Assert.Equal(2, GetWeek.DatePart(new DateTime(2024, 1, 14)));  // its Sunday shares the number
             Assert.Equal(3, GetWeek.DatePart(new DateTime(2024, 1, 15)));
+            Assert.Equal(1, GetWeek.DatePart(new DateTime(2025, 1, 3)));   // its Saturday before lies in 2024
 
             Assert.Equal(new DateTime(2024, 1, 7, 9, 30, 0), GetWeek.FirstDateOfWeek(2024, 2, new DateTime(2024, 1, 10, 9, 30, 0)));
             Assert.Equal(new DateTime(2024, 1, 7), GetWeek.FirstDateOfWeek(2024, 2, new DateTime(2024, 1, 14)));
@@ -34,6 +35,23 @@ namespace SFA.Tests
             DateTime time = UnixTimeStampCore.GetTime("1520222264789");
             Assert.Equal(1520222264789, UnixTimeStampCore.ConvertDateTimeInt(time));
             Assert.Equal(time.AddMilliseconds(-789), UnixTimeStampCore.GetDateTime("1520222264789"));
+
+            // In a zone with summer time, a summer date takes the offset of that date.
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "Europe/Berlin");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                DateTime noon = new DateTime(2025, 7, 1, 12, 0, 0); // 10:00 UTC
+                Assert.Equal(noon, UnixTimeStampCore.GetTime("1751364000000"));
+                Assert.Equal(1751364000000, UnixTimeStampCore.ConvertDateTimeInt(noon));
+                Assert.Equal(noon, UnixTimeStampCore.GetDateTime("1751364000789"));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]

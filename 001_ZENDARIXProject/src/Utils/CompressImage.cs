@@ -141,13 +141,13 @@ namespace ZENDARIX.Project.Utils
 
                         FileInfo fi = new FileInfo(dFile);
 
-                        // Each pass lowers quality by 10. The result of the recursive call is
-                        // ignored, so this call still returns true.
+                        // Each pass lowers quality by 10, and this call returns what the next
+                        // pass returns.
                         if (fi.Length > 1024 * size)
                         {
                             flag = flag - 10;
 
-                            CompressImageMethod(sFile, dFile, flag, size, false);
+                            return CompressImageMethod(sFile, dFile, flag, size, false);
 
                         }
                     }

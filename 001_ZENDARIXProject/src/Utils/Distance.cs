@@ -70,7 +70,7 @@ namespace ZENDARIX.Project.Utils
             try
             {
 
-                string URI = "https://restapi.amap.com/v3/geocode/geo?key=" + KEY + "&address=" + address;
+                string URI = "https://restapi.amap.com/v3/geocode/geo?key=" + KEY + "&address=" + System.Web.HttpUtility.UrlEncode(address);
 
 
                 // The request waits at most 15 seconds and does not follow redirects. A timeout or
@@ -90,8 +90,10 @@ namespace ZENDARIX.Project.Utils
                 string retString = "";
                 if (response != null)
                 {
-                    StreamReader streamReader = new StreamReader(response.GetResponseStream(), Encoding.UTF8);
-                    retString = streamReader.ReadToEnd();
+                    using (StreamReader streamReader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                    {
+                        retString = streamReader.ReadToEnd();
+                    }
                 }
 
                 GetAddressInfoModel model = Newtonsoft.Json.JsonConvert.DeserializeObject<GetAddressInfoModel>(retString);//使用json.net反序列化
@@ -106,7 +108,7 @@ namespace ZENDARIX.Project.Utils
                         longitude = model.geocodes[0].location.Split(',')[0],
                         latitude = model.geocodes[0].location.Split(',')[1],
                         province = model.geocodes[0].province,
-                        city = model.geocodes[0].city.ToString(),
+                        city = model.geocodes[0].city as string,
                     };
                     return longlatModel;
                 }
@@ -137,8 +139,8 @@ namespace ZENDARIX.Project.Utils
             public string location { get; set; }
             public string province { get; set; }
             /// <summary>
-            /// Typed as object, so any JSON value deserializes here; GetLongLatByAddress stores its
-            /// ToString text.
+            /// Typed as object, so any JSON value deserializes here; GetLongLatByAddress keeps it
+            /// only when it is text (the service sends an empty array when there is no city).
             /// </summary>
             public object city { get; set; }
         }

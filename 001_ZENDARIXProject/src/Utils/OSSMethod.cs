@@ -132,7 +132,7 @@ namespace ZENDARIX.Project.Utils
                     // FileMode.Create truncates an existing local file with the same name. A
                     // failed transfer can leave a partial file behind while the method returns
                     // false.
-                    System.IO.FileStream fs = System.IO.File.Open(downloadFilename, System.IO.FileMode.Create);
+                    using System.IO.FileStream fs = System.IO.File.Open(downloadFilename, System.IO.FileMode.Create);
                     int len = 0;
                     // 通过输入流将文件的内容读取到文件或者内存中。
                     while ((len = content.Read(buf, 0, 1024)) != 0)

@@ -96,6 +96,11 @@ namespace ZENDARIX.Project.Tools.Week
             // DayOfYear 10 goes back 4 days to DayOfYear 6, ceil(6/7) = 1, plus 1 gives week 2.
             int week_day = Convert.ToInt32(dt.DayOfWeek);
             int bweek_day = -1 * (week_day + 1);
+            // When that Saturday falls in the previous year, dt lies in the year's first week.
+            if (dt.AddDays(bweek_day).Year < dt.Year)
+            {
+                return 1;
+            }
             int bweek_day_of_year = dt.AddDays(bweek_day).DayOfYear;
 
             int Remainder = bweek_day_of_year / 7;
@@ -104,8 +109,7 @@ namespace ZENDARIX.Project.Tools.Week
                 Remainder += 1;
             }
             // Sunday is not incremented, so it shares its number with the Monday to Saturday
-            // before it, and weeks here run from Monday to Sunday. When that Saturday falls in the
-            // previous year, its DayOfYear of about 365 is used.
+            // before it, and weeks here run from Monday to Sunday.
             if (week_day != 0)
             {
                 return Remainder + 1;

@@ -13,12 +13,12 @@ namespace ZENDARIX.Project.Utils.DESEncrypt
             byte[] byKey = System.Text.ASCIIEncoding.ASCII.GetBytes(key);
             byte[] byIV = System.Text.ASCIIEncoding.ASCII.GetBytes(iv);
 
-            DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
+            using DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
             int i = cryptoProvider.KeySize;
-            MemoryStream ms = new MemoryStream();
-            CryptoStream cst = new CryptoStream(ms, cryptoProvider.CreateEncryptor(byKey, byIV), CryptoStreamMode.Write);
+            using MemoryStream ms = new MemoryStream();
+            using CryptoStream cst = new CryptoStream(ms, cryptoProvider.CreateEncryptor(byKey, byIV), CryptoStreamMode.Write);
 
-            StreamWriter sw = new StreamWriter(cst);
+            using StreamWriter sw = new StreamWriter(cst);
             sw.Write(data);
             sw.Flush();
             cst.FlushFinalBlock();
@@ -39,10 +39,10 @@ namespace ZENDARIX.Project.Utils.DESEncrypt
                 return null;
             }
 
-            DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
-            MemoryStream ms = new MemoryStream(byEnc);
-            CryptoStream cst = new CryptoStream(ms, cryptoProvider.CreateDecryptor(byKey, byIV), CryptoStreamMode.Read);
-            StreamReader sr = new StreamReader(cst);
+            using DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
+            using MemoryStream ms = new MemoryStream(byEnc);
+            using CryptoStream cst = new CryptoStream(ms, cryptoProvider.CreateDecryptor(byKey, byIV), CryptoStreamMode.Read);
+            using StreamReader sr = new StreamReader(cst);
             return sr.ReadToEnd();
         }
     }

@@ -83,7 +83,7 @@ namespace ZENDARIX.Project.Utils.ExportExcel
                     Sheet=this.ExportWorkbook.Worksheets.AddCopyBefore(Sheet);                
                 else
                     Sheet=this.ExportWorkbook.Worksheets.AddCopy(Sheet);
-                var num = this.ExportWorkbook.Worksheets.Count(c => c.Name == sheetName);
+                var num = this.ExportWorkbook.Worksheets.Count(c => c.Name == sheetName || c.Name.StartsWith(sheetName + "("));
                 if (num == 0)
                 {
                     Sheet.Name = sheetName;
@@ -111,7 +111,7 @@ namespace ZENDARIX.Project.Utils.ExportExcel
                 else
                     Sheet = ExportWorkbook.Worksheets.AddCopy(Sheet);
 
-                var num = this.ExportWorkbook.Worksheets.Count(c => c.Name == sheetName);
+                var num = this.ExportWorkbook.Worksheets.Count(c => c.Name == sheetName || c.Name.StartsWith(sheetName + "("));
                 if (num == 0)
                 {
                     Sheet.Name = sheetName;
@@ -138,7 +138,7 @@ namespace ZENDARIX.Project.Utils.ExportExcel
             public void AddSheet<T>(T action, string sheetName, int tmpSheetIndex, List<int> noSelectColIndex, int SelectColIndexCount, int amount, bool bBefore = false) where T : SheetAbs
             {
                 IWorksheet Sheet = this.ExportWorkbook.Worksheets[tmpSheetIndex];
-                var num = this.ExportWorkbook.Worksheets.Count(c => c.Name == sheetName);
+                var num = this.ExportWorkbook.Worksheets.Count(c => c.Name == sheetName || c.Name.StartsWith(sheetName + "("));
                 if (num == 0)
                 {
                     Sheet.Name = sheetName;
@@ -165,6 +165,8 @@ namespace ZENDARIX.Project.Utils.ExportExcel
                 this.ExportWorkbook.Worksheets[PlaceholderSheetIndex].Remove();
                 MemoryStream memoryStream = new MemoryStream();
                 ExportWorkbook.SaveAs(memoryStream, ExcelSaveType.SaveAsXLS);
+                ExportWorkbook.Close();
+                this.ExcelEngine.Dispose();
                 memoryStream.Position = 0;
                 return memoryStream;
             }
@@ -177,6 +179,8 @@ namespace ZENDARIX.Project.Utils.ExportExcel
                 this.ExportWorkbook.Worksheets[PlaceholderSheetIndex].Remove();
                 MemoryStream memoryStream = new MemoryStream();
                 ExportWorkbook.SaveAs(memoryStream, ExcelSaveType.SaveAsXLS);
+                ExportWorkbook.Close();
+                this.ExcelEngine.Dispose();
                 memoryStream.Position = 0;
                 return memoryStream;
             }
@@ -185,6 +189,8 @@ namespace ZENDARIX.Project.Utils.ExportExcel
             {
                 this.ExportWorkbook.Worksheets[PlaceholderSheetIndex].Remove();
                 ExportWorkbook.SaveAs(fileName, ExcelSaveType.SaveAsXLS);
+                ExportWorkbook.Close();
+                this.ExcelEngine.Dispose();
             }
 
         }
@@ -327,11 +333,12 @@ namespace ZENDARIX.Project.Utils.ExportExcel
                 RowIndex++;
                 Worksheet.InsertRow(RowIndex);
                 System.Reflection.PropertyInfo[] fieldInfos = rowData.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance);
+                int MergeOffset = 0;
                 foreach (var item in RowDatas)
                 {
              
                     int RangeRowIndex = RowIndex;
-                    int RangeColIndex = ColIndex + RowDatas.IndexOf(item);
+                    int RangeColIndex = ColIndex + RowDatas.IndexOf(item) + MergeOffset;
                     int MarterIndex = 0;
                     if (mergeSetting != null && mergeSetting.StartDataName != null) {
                         if (item == mergeSetting.StartDataName) {
@@ -347,10 +354,10 @@ namespace ZENDARIX.Project.Utils.ExportExcel
                                 {
                                     SetRange(Worksheet[RowIndex, ColIndex + RowDatas.IndexOf(item) + 1 + i], null, styleSetting);
                                 }
-                                this.Worksheet[RowIndex, MarterIndex + 1, RowIndex, MarterIndex + 1 + mergeSetting.MergeLength].Merge();
-                                this.Worksheet[RowIndex, MarterIndex + 1, RowIndex, MarterIndex + 1 + mergeSetting.MergeLength].BorderAround(ExcelLineStyle.Thin);
-                                this.Worksheet[RowIndex, MarterIndex + 1, RowIndex, MarterIndex + 1 + mergeSetting.MergeLength].HorizontalAlignment = mergeSetting.ExcelHAlign ?? styleSetting.ExcelHAlign;
-                                RangeColIndex += mergeSetting.MergeLength;
+                                this.Worksheet[RowIndex, ColIndex + MarterIndex, RowIndex, ColIndex + MarterIndex + mergeSetting.MergeLength].Merge();
+                                this.Worksheet[RowIndex, ColIndex + MarterIndex, RowIndex, ColIndex + MarterIndex + mergeSetting.MergeLength].BorderAround(ExcelLineStyle.Thin);
+                                this.Worksheet[RowIndex, ColIndex + MarterIndex, RowIndex, ColIndex + MarterIndex + mergeSetting.MergeLength].HorizontalAlignment = mergeSetting.ExcelHAlign ?? styleSetting.ExcelHAlign;
+                                MergeOffset += mergeSetting.MergeLength;
                             }
                         }
                     }
@@ -401,14 +408,14 @@ namespace ZENDARIX.Project.Utils.ExportExcel
             public void SetRowMarge(string[] ColNames)
             {
                 foreach (var ColName in ColNames) {
-                    int ColNameIndex = RowDatas.IndexOf(ColName) + 1;
-                    int startIndex = 1;
+                    int ColNameIndex = ColIndex + RowDatas.IndexOf(ColName);
+                    int startIndex = ListFirstRowIndex;
                     string tmpText = "";
-                    for (int i = ListFirstRowIndex; i < Worksheet.Rows.Length + 1; i++)
+                    for (int i = ListFirstRowIndex; i < Worksheet.Rows.Length + 2; i++)
                     {
-                        if (Worksheet[i, ColNameIndex].Text != tmpText)
+                        if (i > Worksheet.Rows.Length || Worksheet[i, ColNameIndex].Text != tmpText)
                         {
-                            Worksheet[startIndex, ColNameIndex, i == 1 ? 1 : i - 1, ColNameIndex].Merge();
+                            Worksheet[startIndex, ColNameIndex, i == ListFirstRowIndex ? ListFirstRowIndex : i - 1, ColNameIndex].Merge();
                             startIndex = i;
                             tmpText = Worksheet[i, ColNameIndex].Text;
                         }
@@ -424,16 +431,18 @@ namespace ZENDARIX.Project.Utils.ExportExcel
             public void SetRowMarge(string[] ColNames,int? startIndex=null)
             {
                 if(!startIndex.HasValue) startIndex = ListFirstRowIndex+ 1;
+                int dataStartIndex = startIndex.Value;
 
                 foreach (var ColName in ColNames)
                 {
-                    int ColNameIndex = RowDatas.IndexOf(ColName) + 1;
+                    startIndex = dataStartIndex;
+                    int ColNameIndex = ColIndex + RowDatas.IndexOf(ColName);
                     
                     string tmpText = Worksheet[startIndex.Value, ColNameIndex].Text;
       
-                    for (int i = startIndex.Value; i < Worksheet.Rows.Length + 1; i++)
+                    for (int i = startIndex.Value; i < Worksheet.Rows.Length + 2; i++)
                     {
-                        if (Worksheet[i, ColNameIndex].Text != tmpText)
+                        if (i > Worksheet.Rows.Length || Worksheet[i, ColNameIndex].Text != tmpText)
                         {
                             Worksheet[startIndex.Value, ColNameIndex, i == startIndex.Value ? startIndex.Value : i - 1, ColNameIndex].Merge();
                             Worksheet[startIndex.Value, ColNameIndex, i == startIndex.Value ? startIndex.Value : i - 1, ColNameIndex].VerticalAlignment = ExcelVAlign.VAlignCenter;
@@ -451,19 +460,19 @@ namespace ZENDARIX.Project.Utils.ExportExcel
             public void SetRowMarge(string[] ColNames,string RefColName)
             {
 
-                int RefColNameIndex = RowDatas.IndexOf(RefColName) + 1;
-                int startIndex = 1;
+                int RefColNameIndex = ColIndex + RowDatas.IndexOf(RefColName);
+                int startIndex = ListFirstRowIndex;
                 string tmpText = "";
-                for (int i = ListFirstRowIndex; i < Worksheet.Rows.Length + 1; i++)
+                for (int i = ListFirstRowIndex; i < Worksheet.Rows.Length + 2; i++)
                 {
-                    if (Worksheet[i, RefColNameIndex].Text != tmpText)
+                    if (i > Worksheet.Rows.Length || Worksheet[i, RefColNameIndex].Text != tmpText)
                     {
                         foreach (var ColName in ColNames)
                         {
 
-                            int ColNameIndex = RowDatas.IndexOf(ColName) + 1;
+                            int ColNameIndex = ColIndex + RowDatas.IndexOf(ColName);
 
-                            Worksheet[startIndex, ColNameIndex, i == 1 ? 1 : i - 1, ColNameIndex].Merge();
+                            Worksheet[startIndex, ColNameIndex, i == ListFirstRowIndex ? ListFirstRowIndex : i - 1, ColNameIndex].Merge();
 
 
                         }
@@ -487,12 +496,12 @@ namespace ZENDARIX.Project.Utils.ExportExcel
 
 
 
-                int groupColIndex = RowDatas.IndexOf(groupName) + 1;
+                int groupColIndex = ColIndex + RowDatas.IndexOf(groupName);
                 int startRowIndex = startIndex.Value;
                 string tmpText = Worksheet[startRowIndex, groupColIndex].Text;
-                for (int i = startIndex.Value; i < Worksheet.Rows.Length + 1; i++)
+                for (int i = startIndex.Value; i < Worksheet.Rows.Length + 2; i++)
                 {
-                    if (Worksheet[i, groupColIndex].Text != tmpText)
+                    if (i > Worksheet.Rows.Length || Worksheet[i, groupColIndex].Text != tmpText)
                     {
                         groupItems.Add(new groupItem { startRow = startRowIndex, endRow = i - 1 });
 
@@ -506,7 +515,7 @@ namespace ZENDARIX.Project.Utils.ExportExcel
 
                 foreach (var ColName in ColNames.ToList().Where(w => w != groupName)) {
                     foreach (var item in groupItems) {
-                        int ColNameIndex = RowDatas.IndexOf(ColName) + 1;
+                        int ColNameIndex = ColIndex + RowDatas.IndexOf(ColName);
                         int startRowIndex2 = item.startRow;
                         string tmpText1 = Worksheet[startRowIndex2, ColNameIndex].Text;
                         for (int j = item.startRow; j <= item.endRow; j++) {

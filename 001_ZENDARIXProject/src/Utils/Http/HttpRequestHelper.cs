@@ -73,12 +73,16 @@ namespace ZENDARIX.Project.Utils.Http
             {
                 //解析成对象
                 List<object> list = Newtonsoft.Json.JsonConvert.DeserializeObject<List<object>>(item.Value.ToString());
-                // Each array element is serialized again and read back as a dictionary, so every
-                // element must be a JSON object; a scalar element makes that deserialization
-                // throw. Element i adds [i] to the path, so c:[{d:2}] under parent p gives
-                // p[c][0][d].
+                // Each object element is serialized again and read back as a dictionary; any other
+                // element is written under its index. Element i adds [i] to the path, so
+                // c:[{d:2}] under parent p gives p[c][0][d], and c:["x"] gives p[c][0]=x.
                 for (int i = 0; i < list.Count; i++)
                 {
+                    if (list[i]?.GetType().Name.Equals("JObject") != true)
+                    {
+                        sb.Append(GetFormDataContent(new KeyValuePair<string, object>(i.ToString(), list[i]), string.IsNullOrEmpty(preStr) ? item.Key : preStr + "[" + item.Key + "]"));
+                        continue;
+                    }
                     //转换为键值对
                     Dictionary<string, object> keyValues = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, object>>(Newtonsoft.Json.JsonConvert.SerializeObject(list[i]));
                     foreach (KeyValuePair<string, object> keypair in keyValues)

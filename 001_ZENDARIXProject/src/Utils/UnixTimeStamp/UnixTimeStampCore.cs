@@ -1,6 +1,7 @@
 /*
  * Converts between millisecond Unix timestamps and local DateTime values. Each is measured from 1
- * January 1970, shifted to local time by the machine's time zone.
+ * January 1970 UTC and converted with the machine's time zone at the given date, so daylight
+ * saving time is taken into account.
  */
 using System;
 
@@ -18,7 +19,7 @@ namespace ZENDARIX.Project.Utils.UnixTimeStamp
         /// <returns>DateTime</returns>
         public static DateTime GetTime(string timeStamp)
         {
-            return TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddMilliseconds(Convert.ToDouble(timeStamp));
+            return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(Convert.ToDouble(timeStamp)).ToLocalTime();
            
         }
 
@@ -31,10 +32,10 @@ namespace ZENDARIX.Project.Utils.UnixTimeStamp
         /// <returns>long</returns>
         public static long ConvertDateTimeInt(System.DateTime time)
         {
-            System.DateTime startTime = TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
-            // Inverse of GetTime: the span from the local epoch in milliseconds, rounded by
-            // Convert.ToInt64.
-            return Convert.ToInt64((time - startTime).TotalMilliseconds);
+            System.DateTime startTime = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            // Inverse of GetTime: the span from the epoch to the time in UTC in milliseconds,
+            // rounded by Convert.ToInt64.
+            return Convert.ToInt64((time.ToUniversalTime() - startTime).TotalMilliseconds);
             //TimeZone --- .NET Framework 中的 TimeZone 类可帮助您为任何时区做这些时间换算。例如：北京时间转日本时间；Framework 还提供 TimeZoneInfo.ConvertTime 方法。
             //CurrentTimeZone属性得到当前机器的时区，每年这个值大约变化两次(显示日光节约时间)。
             // ToLocalTime() 根据本地时区转换时间变量 (DateTime) 的值。
@@ -49,13 +50,13 @@ namespace ZENDARIX.Project.Utils.UnixTimeStamp
         /// <returns></returns>
         public static DateTime GetDateTime(string timeStamp)
         {
-            DateTime dateTimeStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            DateTime dateTimeStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             // Integer division drops the milliseconds, and appending seven zeros turns seconds
             // into ticks. Example: "1520222264789" becomes 1520222264 seconds, then
             // 15202222640000000 ticks.
             long lTime = long.Parse(long.Parse(timeStamp) / 1000 + "0000000");
             TimeSpan toNow = new TimeSpan(lTime);
-            DateTime dateTime = dateTimeStart.Add(toNow);
+            DateTime dateTime = dateTimeStart.Add(toNow).ToLocalTime();
             return dateTime;
         }
 
