@@ -39,6 +39,13 @@ namespace ZENDARIX.Project.Data
                        Db.Queryable<BA_SysEnType>().Where(w => w.Describe == "事业部" && buRoleList.Contains(w.Name)).Select(s => s.Id).ToList();
                     query = query.Where(w => buIdList.Contains((decimal)w.BusinessDivision));
                 }
+                //销售地区筛选
+                List<string> areaRoleNameList = Db.Queryable<AC_SysRoles>().Where(w => sysAreaIdListTemp.Contains(w.Id)).Select(s => s.Name).ToList();
+                List<decimal> sysAreaCodeList = Db.Queryable<BA_SysArea>().Where(w => w.LevelType == 2 && areaRoleNameList.Contains(w.Name)).Select(s => s.Id).ToList();
+                if (sysAreaCodeList.Count() != 0 && !areaRoleNameList.Contains("01_全国级"))
+                {
+                    query = query.Where(w => w.City != null && sysAreaCodeList.Contains(Convert.ToDecimal(w.City)));
+                }
 
                 if (sysAreaIdListTemp.Count() == 0 || buRoleList.Count() == 0)
                 {

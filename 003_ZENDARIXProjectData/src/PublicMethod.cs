@@ -153,8 +153,9 @@ namespace ZENDARIX.Project.Data
 
                 result = true;
             }
-            catch
+            catch (Exception ex)
             {
+                LogHelper.WriteLog(ex.Message, "OP");
                 result = false;
             }
             finally
@@ -222,7 +223,7 @@ namespace ZENDARIX.Project.Data
             {
                 if (workBook != null)
                 {
-                    workBook.Close(true, missing, missing);
+                    workBook.Close(false, missing, missing);
                     workBook = null;
                 }
                 if (application != null)
@@ -262,8 +263,9 @@ namespace ZENDARIX.Project.Data
 
                 result = true;
             }
-            catch
+            catch (Exception ex)
             {
+                LogHelper.WriteLog(ex.Message, "OP");
                 result = false;
             }
             finally
@@ -325,6 +327,7 @@ namespace ZENDARIX.Project.Data
 
             //保存  
             pdfDocumet.SaveToFile(targetPath);
+            pdfDocumet.Close();
         }
 
         public static byte[] GetQRCode(string Id, int pixel)
@@ -426,7 +429,14 @@ namespace ZENDARIX.Project.Data
 
                     ftpRequest = GetRequest(uri, username, password);//失败时删除文件----
                     ftpRequest.Method = "DELE";
-                    ftpRequest.GetResponse();
+                    try
+                    {
+                        ftpRequest.GetResponse().Close();
+                    }
+                    catch (Exception)
+                    {
+                        //删除失败时仍返回false
+                    }
                     return false;
                 }
                 finally
@@ -551,6 +561,7 @@ namespace ZENDARIX.Project.Data
                     else
                     {
                         LogHelper.WriteLog(Name + " | " + OwnerUserId + " | " + JsonConvert.SerializeObject(userBatch) + " | " + JsonConvert.SerializeObject(rsp), "创建部门群报错");
+                        break;
                     }
                 }
                 else

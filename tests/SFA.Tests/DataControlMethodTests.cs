@@ -37,6 +37,14 @@ namespace SFA.Tests
         }
 
         [Fact]
+        public void Customer_ids_of_a_division_are_narrowed_to_the_area_roles()
+        {
+            Db.Execute(Db.Sfa, "INSERT INTO CUS_Customer (Id, CusCode, BusinessDivision, City) VALUES (103, 'C103', 41, 310100), (104, 'C104', 41, 440100)");
+
+            Assert.Equal(new List<decimal> { 103 }, DataControlMethod.GetCustomerId(2));
+        }
+
+        [Fact]
         public void Contacts_follow_their_customers()
         {
             Assert.Equal(new List<decimal> { 200, 202 }, DataControlMethod.GetContactsIdList(2).OrderBy(i => i));
