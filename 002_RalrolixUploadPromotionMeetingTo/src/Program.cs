@@ -181,8 +181,8 @@ namespace Ralrolix.UploadPromotionMeetingToICS
         /// <returns></returns>
         public static string GetDataTime(string datestamps)
         {
-            DateTime dateStart = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            return TimeZone.CurrentTimeZone.ToLocalTime(dateStart).AddMilliseconds(Convert.ToDouble(datestamps)).ToString("yyyy-MM-dd HH:mm");
+            DateTime dateStart = new DateTime(1970, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc);
+            return dateStart.AddMilliseconds(Convert.ToDouble(datestamps)).ToLocalTime().ToString("yyyy-MM-dd HH:mm");
         }
         #endregion
 
@@ -206,6 +206,7 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                     else
                     {
                         LogHelper.WriteLog("获取token失败", "OP");
+                        return;
                     }
 
                     #region 搜索是否需要冻结
@@ -220,6 +221,7 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                         Console.WriteLine("要冻结的数据量：" + list.Count().ToString());
                         LogHelper.WriteLog("要冻结的数据量：" + list.Count().ToString(), "OP");
                         foreach (var item in list)
+                        try
                         {
                             fieldDataModel fieldData = item.data;
                             #region 礼品汇总
@@ -369,6 +371,10 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                 }
                             }
                         }
+                        catch (Exception ex)
+                        {
+                            LogHelper.WriteLog(item.title + "：" + ex.Message, "ICS冻结库存 报错");
+                        }
                     }
                     #endregion
                 }
@@ -412,6 +418,7 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                     if (list != null && list?.Count() > 0)
                     {
                         foreach (var item in list)
+                        try
                         {
                             fieldDataModel fieldData = item.data;
                             #region 礼品汇总
@@ -491,6 +498,10 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                 }
                             }
                         }
+                        catch (Exception ex)
+                        {
+                            LogHelper.WriteLog(item.title + "：" + ex.Message, "ICS冻结库存 报错");
+                        }
                     }
                     #endregion
                 }
@@ -527,6 +538,7 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                         LogHelper.WriteLog("要上传的数据量：" + list.Count().ToString(), "OP");
 
                         foreach (var item in list)
+                        try
                         {
                             fieldDataModel fieldData = item.data;
                             LogHelper.WriteLog("11", "OP");
@@ -596,9 +608,9 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                 {
                                     RevUserName = fieldData.textField_l0qcvpko,
                                     RevPhnoeNumber = fieldData.textField_l0qcvpkp,
-                                    RevProvice = regionText2[0]?.zh_CN ?? "",
-                                    RevCity = regionText2.Count() <= 1 ? "" : regionText2[1]?.zh_CN ?? "",
-                                    RevArea = regionText2.Count() <= 2 ? "" : regionText2[2]?.zh_CN ?? "",
+                                    RevProvice = regionText2?.Count() > 0 ? regionText2[0]?.zh_CN ?? "" : "",
+                                    RevCity = regionText2?.Count() > 1 ? regionText2[1]?.zh_CN ?? "" : "",
+                                    RevArea = regionText2?.Count() > 2 ? regionText2[2]?.zh_CN ?? "" : "",
                                     RevAddress = addressString2,
                                 };
                             }
@@ -613,9 +625,9 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                 ActAddress = addressString,
                                 EstimatedStart = fieldData.cascadeDateField_l0j5k7nh?.Count() > 0 ? Convert.ToDateTime(GetDataTime(fieldData.cascadeDateField_l0j5k7nh[0])) : DateTime.Now,
                                 EstimatedEnd = fieldData.cascadeDateField_l0j5k7nh?.Count() > 0 ? Convert.ToDateTime(GetDataTime(fieldData.cascadeDateField_l0j5k7nh[1])) : DateTime.Now.AddDays(1),
-                                ActProvice = regionText[0]?.zh_CN ?? "",
-                                ActCity = regionText.Count() <= 1 ? "" : regionText[1]?.zh_CN ?? "",
-                                ActArea = regionText.Count() <= 2 ? "" : regionText[2]?.zh_CN ?? "",
+                                ActProvice = regionText?.Count() > 0 ? regionText[0]?.zh_CN ?? "" : "",
+                                ActCity = regionText?.Count() > 1 ? regionText[1]?.zh_CN ?? "" : "",
+                                ActArea = regionText?.Count() > 2 ? regionText[2]?.zh_CN ?? "" : "",
                                 ApplyUserDDID = fieldData.textField_kv09yuhm,
                                 TelpTypeName = fieldData.selectField_kw0ctaq6,
                                 ActJoinType = fieldData.selectField_kw0d0xd2 == "内部活动" ? 1 : fieldData.selectField_kw0d0xd2 == "外部活动" ? 2 : 3,
@@ -690,6 +702,10 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                                   .ExecuteCommand();
                                 }
                             }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogHelper.WriteLog(item.title + "：" + ex.Message, "推广会 创建ICS活动");
                         }
                     }
                     #endregion

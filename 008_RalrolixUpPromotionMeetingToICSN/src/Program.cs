@@ -25,7 +25,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
         /// <returns></returns>
         public static string GetDataTime(string datestamps)
         {
-            return TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1)).AddMilliseconds(Convert.ToDouble(datestamps)).ToString("yyyy-MM-dd HH:mm");//精确到分
+            return new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(Convert.ToDouble(datestamps)).ToLocalTime().ToString("yyyy-MM-dd HH:mm");//精确到分
         }
 
         static void Main(string[] args)
@@ -68,6 +68,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                     else
                     {
                         LogHelper.WriteLog($"获取token失败", "OP");
+                        return;
                     }
 
                     LogHelper.WriteLog("获取ICS token 2", "testToken");
@@ -97,6 +98,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                     {
                         LogHelper.WriteLog("22", "OP");
                         foreach (var item in dataRunning)
+                        try
                         {
                             fieldDataModel fieldData = item.data;
                             LogHelper.WriteLog($"++++++++++{fieldData.textField_l0kqak3l}++++++++++", "OP");
@@ -206,9 +208,9 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                                 }
                                                 //终止流程
                                                 TerminateModel TerminateMD = JsonConvert.DeserializeObject<TerminateModel>(PublicOptions.TerminateProcess(item.processInstanceId));
-                                                if (TerminateMD?.success == false)
+                                                if (TerminateMD?.success != true)
                                                 {
-                                                    LogHelper.WriteLog($"冻结失败" + pre.Name + "，并且 终止审批失败返回：" + TerminateMD.errorMsg, "OP");
+                                                    LogHelper.WriteLog($"冻结失败" + pre.Name + "，并且 终止审批失败返回：" + TerminateMD?.errorMsg, "OP");
                                                 }
                                                 else
                                                 {
@@ -267,6 +269,10 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                 }
                             }
                         }
+                        catch (Exception ex)
+                        {
+                            LogHelper.WriteLog(item.title + "：" + ex.Message, "ICS冻结库存 报错");
+                        }
                     }
                 }
             }
@@ -307,6 +313,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                     if (dataRefuse != null && dataRefuse?.Count() > 0)
                     {
                         foreach (var item in dataRefuse)
+                        try
                         {
                             fieldDataModel fieldData = item.data;
                             List<idnameModel> idnames = new List<idnameModel>();
@@ -394,6 +401,10 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                 }
                             }
                         }
+                        catch (Exception ex)
+                        {
+                            LogHelper.WriteLog(item.title + "：" + ex.Message, "ICS冻结库存 报错");
+                        }
                     }
                 }
             }
@@ -425,6 +436,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                     {
                         LogHelper.WriteLog("要上传的数据量：" + FinishApplydata2?.Count().ToString(), "OP");
                         foreach (var item in FinishApplydata2)
+                        try
                         {
                             fieldDataModel fieldData = item.data;
                             var regionText = JsonConvert.DeserializeObject<addressModel>(fieldData.addressField_kv6bmdvk);
@@ -489,9 +501,9 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                 {
                                     RevUserName = fieldData.textField_l0qcvpko,
                                     RevPhnoeNumber = fieldData.textField_l0qcvpkp,
-                                    RevProvice = regionTexts[0]?.zh_CN ?? "",
-                                    RevCity = regionTexts.Count() > 1 ? regionTexts[1]?.zh_CN ?? "" : "",
-                                    RevArea = regionTexts.Count() > 2 ? regionTexts[2]?.zh_CN ?? "" : "",
+                                    RevProvice = regionTexts?.Count() > 0 ? regionTexts[0]?.zh_CN ?? "" : "",
+                                    RevCity = regionTexts?.Count() > 1 ? regionTexts[1]?.zh_CN ?? "" : "",
+                                    RevArea = regionTexts?.Count() > 2 ? regionTexts[2]?.zh_CN ?? "" : "",
                                     RevAddress = addresss,
                                 };
                             }
@@ -504,9 +516,9 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                 ActAddress = address,
                                 EstimatedStart = Convert.ToDateTime(GetDataTime(fieldData.cascadeDateField_l0j5rue3[0])),
                                 EstimatedEnd = Convert.ToDateTime(GetDataTime(fieldData.cascadeDateField_l0j5rue3[1])),
-                                ActProvice = regionText2[0]?.zh_CN ?? "",
-                                ActCity = regionText2.Count() > 1 ? regionText2[1]?.zh_CN ?? "" : "",
-                                ActArea = regionText2.Count() > 2 ? regionText2[2]?.zh_CN ?? "" : "",
+                                ActProvice = regionText2?.Count() > 0 ? regionText2[0]?.zh_CN ?? "" : "",
+                                ActCity = regionText2?.Count() > 1 ? regionText2[1]?.zh_CN ?? "" : "",
+                                ActArea = regionText2?.Count() > 2 ? regionText2[2]?.zh_CN ?? "" : "",
                                 ApplyUserDDID = fieldData.textField_kv09yuhm,
                                 TelpTypeName = fieldData.selectField_kw0ctaq6,
                                 ActJoinType = fieldData.selectField_kw0d0xd2 == "内部活动" ? 1 : fieldData.selectField_kw0d0xd2 == "外部活动" ? 2 : 3,
@@ -528,9 +540,9 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                 ActAddress = address,
                                 EstimatedStart = Convert.ToDateTime(GetDataTime(fieldData.cascadeDateField_l0j5rue3[0])),
                                 EstimatedEnd = Convert.ToDateTime(GetDataTime(fieldData.cascadeDateField_l0j5rue3[1])),
-                                ActProvice = regionText2[0]?.zh_CN ?? "",
-                                ActCity = regionText2.Count() > 1 ? regionText2[1]?.zh_CN ?? "" : "",
-                                ActArea = regionText2.Count() > 2 ? regionText2[2]?.zh_CN ?? "" : "",
+                                ActProvice = regionText2?.Count() > 0 ? regionText2[0]?.zh_CN ?? "" : "",
+                                ActCity = regionText2?.Count() > 1 ? regionText2[1]?.zh_CN ?? "" : "",
+                                ActArea = regionText2?.Count() > 2 ? regionText2[2]?.zh_CN ?? "" : "",
                                 ApplyUserDDID = fieldData.textField_kv09yuhm,
                                 TelpTypeName = fieldData.selectField_kw0ctaq6,
                                 ActJoinType = fieldData.selectField_kw0d0xd2 == "内部活动" ? 1 : fieldData.selectField_kw0d0xd2 == "外部活动" ? 2 : 3,
@@ -603,6 +615,10 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                     .ExecuteCommand();
                                 }
                             }
+                        }
+                        catch (Exception ex)
+                        {
+                            LogHelper.WriteLog(item.title + "：" + ex.ToString(), "推广会 创建ICS活动");
                         }
                     }
                 }

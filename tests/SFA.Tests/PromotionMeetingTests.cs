@@ -128,6 +128,53 @@ namespace SFA.Tests
 
         [Theory]
         [MemberData(nameof(Forms))]
+        public void A_failed_ics_login_freezes_and_terminates_nothing(string formName)
+        {
+            Form form = Of(formName);
+            Db.Truncate(Db.Sfa, "YD_SyncPromotionMeetingRecord");
+            Seed(form, new[] { StandIn.Instance("P-A", form.FormId, Approval(form, "DGH001", "快递寄送", (101, "保温杯红", 3)), "RUNNING", null, "申请A") });
+            var production = StandIn.Data(StandIn.Production);
+            production["users"] = new JArray();
+            StandIn.Seed(StandIn.Production, production);
+
+            ProgramRunner.Run(form.Folder, form.Assembly);
+
+            Assert.Equal(10, StandIn.Stock(StandIn.Production, 101));
+            Assert.Empty(Records("申请A"));
+            Assert.Equal("RUNNING", (string)Instance("P-A")["instanceStatus"]);
+            Assert.Null(StandIn.Data(StandIn.Production)["dingtalkMessages"]);
+        }
+
+        [Fact]
+        public void A_bad_approval_does_not_stop_the_ones_after_it()
+        {
+            Form form = HT;
+            Db.Truncate(Db.Sfa, "YD_SyncPromotionMeetingRecord");
+            var noSku = Approval(form, "DGH020", "快递寄送", (101, "保温杯红", 1));
+            noSku["tableField_ksodbx1i"][0][form.SkuA] = "";
+            var noAddress = Approval(form, "DGH021", "快递寄送", (101, "保温杯红", 1));
+            noAddress.Remove("addressField_kv6bmdvk");
+            noAddress[AllCore.field_Dongjie] = "是";
+            var agreed = Approval(form, "DGH022", "快递寄送", (101, "保温杯红", 1));
+            agreed[AllCore.field_Dongjie] = "是";
+            Seed(form, new[]
+            {
+                StandIn.Instance("P-X", form.FormId, noSku, "RUNNING", null, "申请X"),
+                StandIn.Instance("P-A", form.FormId, Approval(form, "DGH001", "快递寄送", (101, "保温杯红", 3)), "RUNNING", null, "申请A"),
+                StandIn.Instance("P-Y", form.FormId, noAddress, "COMPLETED", "agree", "申请Y"),
+                StandIn.Instance("P-D", form.FormId, agreed, "COMPLETED", "agree", "申请D"),
+            });
+
+            ProgramRunner.Run(form.Folder, form.Assembly);
+
+            Assert.Equal(7, StandIn.Stock(StandIn.Production, 101));
+            Assert.Equal("是", (string)Instance("P-A")["data"][AllCore.field_Dongjie]);
+            Assert.Equal("RUNNING", (string)Instance("P-X")["instanceStatus"]);
+            Assert.Equal("DGH022", (string)Assert.Single(StandIn.Data(StandIn.Production)["activities"])["ActCode"]);
+        }
+
+        [Theory]
+        [MemberData(nameof(Forms))]
         public void Refused_approvals_restore_stock_and_agreed_ones_become_activities(string formName)
         {
             Form form = Of(formName);
