@@ -10,7 +10,7 @@ namespace ZENDARIX.Project.Dtos
     public class AC_AccountBinding
     {
 
-        [SugarColumn(IsPrimaryKey = true, IsIdentity = true)]
+        [SugarColumn(IsPrimaryKey = true)]
         public decimal IdSysUsers { get; set; }
         public Guid GidThirdSystem { get; set; }
         public string OpenID { get; set; }

@@ -15,7 +15,7 @@ namespace ZENDARIX.Project.Dtos
         /// 菜单代码
         /// </summary>
 
-        [SqlSugar.SugarColumn(IsPrimaryKey = true, IsIdentity = true)]
+        [SqlSugar.SugarColumn(IsPrimaryKey = true)]
         public string Code { get; set; }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace ZENDARIX.Project.Dtos
         /// <summary>
         /// 主键
         /// </summary>
-        [SqlSugar.SugarColumn(IsPrimaryKey = true, IsIdentity = true)]
+        [SqlSugar.SugarColumn(IsPrimaryKey = true)]
         public string Code { get; set; }
         /// <summary>
         /// 数据有效性

@@ -14,7 +14,7 @@ namespace ZENDARIX.Project.Dtos
         /// Default:
         /// Nullable:False
         /// </summary>           
-        [SqlSugar.SugarColumn(IsPrimaryKey = true, IsIdentity = true)]
+        [SqlSugar.SugarColumn(IsPrimaryKey = true)]
         public string Id { get; set; }
 
         /// <summary>

@@ -3,7 +3,7 @@
  * description, quantity, vehicle and machine numbers, packaging and manufacturing fields. IdFile
  * ties each line to the SR_ShipOrdorFile row it was imported with. The need date and the abnormal
  * count are kept as strings, while the batch quantity ShipNumber is a decimal. ScanCode, the
- * container QR value, is also held as a decimal number and defaults to 0 on a new instance.
+ * container QR value, is held as text and is null until the container is scanned.
  */
 using System;
 using SqlSugar;
@@ -122,7 +122,7 @@ namespace ZENDARIX.Project.Dtos.evrivik
         /// <summary>
         /// 容器二维码
         /// </summary>
-        public decimal ScanCode { get; set; }
+        public string ScanCode { get; set; }
         /// <summary>
         /// 异常数量
         /// </summary>
