@@ -111,7 +111,7 @@ namespace Ralrolix.GetLastWeekTrace
             SqlSugarContext mysqlClient = new SqlSugarContext();
             using (var db = mysqlClient.DbContext)
             {
-                string[] user = idContactsStr.Replace("，", ",").Split(',');
+                string[] user = idContactsStr.Replace("，", ",").Split(',', StringSplitOptions.RemoveEmptyEntries);
                 List<string> arry = new List<string>();
                 foreach (var item in user)
                 {

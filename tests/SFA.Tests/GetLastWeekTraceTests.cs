@@ -21,7 +21,7 @@ namespace SFA.Tests
             (4, 1, Monday.AddDays(-7).AddHours(10), true, 2, null),
             (5, 1, new DateTime(Sunday.Year, 1, 1, 8, 0, 0), true, 0, null),
             (6, 1, Monday.AddDays(7).AddHours(8), true, 2, null),
-            (7, 2, Sunday.AddDays(-1).AddHours(16), true, 2, "202"),
+            (7, 2, Sunday.AddDays(-1).AddHours(16), true, 2, "202,"),
             (8, 3, Monday.AddDays(-7).AddHours(10), true, 2, null),
         };
 
