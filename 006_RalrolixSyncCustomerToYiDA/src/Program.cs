@@ -144,6 +144,7 @@ namespace Ralrolix.SyncCustomerToYiDA
                     System.Console.WriteLine("删除数量" + deleteCodeList.Count());
 
                     foreach (var cust in customerList)
+                    try
                     {
                         //省
                         var province = cust?.Province != null && cust?.Province != 0 ? sysAreaList.FirstOrDefault(w => w.Id == cust.Province)?.Name ?? "" : "";
@@ -223,6 +224,10 @@ namespace Ralrolix.SyncCustomerToYiDA
                                 LogHelper.WriteLog("编辑一条成功：" + cust.CompanyName, "OP");
                             }
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        LogHelper.WriteLog(cust.CusCode + "同步出错：" + ex.Message, "同步分销客户数据到宜搭");
                     }
                     //删除
                     foreach (var code in codeListList)
@@ -361,6 +366,11 @@ namespace Ralrolix.SyncCustomerToYiDA
                                 System.Console.WriteLine("添加一条成功：" + cust.CompanyName);
                                 LogHelper.WriteLog("添加一条成功：" + cust.CompanyName, "OP");
                             }
+                        }
+                        else
+                        {
+                            cust.IsSyncYida = true;
+                            _db.Updateable(cust).ExecuteCommand();
                         }
                     }
                     //需要更新的客户

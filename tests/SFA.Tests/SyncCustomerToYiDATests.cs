@@ -30,6 +30,7 @@ namespace SFA.Tests
                     (101, 1, 'D2', '分销老客户改名', 310000, 310100, 2, 32, 4, 5, 1, NULL, 1, NULL),
                     (102, 2, 'C1', '渠道新客户', 310000, 310100, 2, 32, 4, 5, 1, 101, NULL, NULL),
                     (103, 2, 'C2', '渠道客户改名', 310000, 310100, 2, 32, 4, 5, 0, 101, 1, @recently),
+                    (106, 2, 'C3', '渠道已在宜搭', 310000, 310100, 2, 32, 4, 5, 0, 101, 0, @recently),
                     (104, 3, 'T1', '终端新客户', 310000, 310100, 2, 32, 4, 5, 1, NULL, 0, NULL),
                     (105, 3, 'T2', '终端客户改名', 310000, 310100, 2, 32, 4, 5, 1, NULL, 1, @recently);
                 INSERT INTO CUS_Contacts (Id, IdCustomer, Name, MobilePhone, IdDivision, IsSyncYida, YidaId) VALUES
@@ -43,6 +44,7 @@ namespace SFA.Tests
                     StandIn.Instance("FINST-D2", AllCore.formid_distributionCust, Customer("D2", "分销老客户")),
                     StandIn.Instance("FINST-D9", AllCore.formid_distributionCust, Customer("D9", "已删除客户")),
                     StandIn.Instance("FINST-C2", AllCore.formid_channelCust, Customer("C2", "渠道客户")),
+                    StandIn.Instance("FINST-C3", AllCore.formid_channelCust, Customer("C3", "渠道已在宜搭")),
                     StandIn.Instance("FINST-T2", AllCore.formid_terminalCust, Customer("T2", "终端客户")),
                     StandIn.Instance("FINST-CONTACT-1", ContactForm, new Dictionary<string, string> { { AllCore.field_contactName, "旧名" } }),
                     StandIn.Instance("FINST-CONTACT-2", ContactForm, new Dictionary<string, string> { { AllCore.field_contactName, "未同步" } }),
@@ -66,6 +68,7 @@ namespace SFA.Tests
             Assert.Equal("分销老客户改名", (string)channel["C1"][AllCore.field_custDistributor]);
             Assert.Equal("渠道客户改名", (string)channel["C2"][AllCore.field_custName]);
             Assert.Equal("停用", (string)channel["C2"][AllCore.field_custState]);
+            Assert.Equal("停用", (string)channel["C3"][AllCore.field_custState]); // found in YiDA: marked synced, then updated
 
             var terminal = Form(AllCore.formid_terminalCust);
             Assert.Equal("终端新客户", (string)terminal["T1"][AllCore.field_custName]);
@@ -79,6 +82,7 @@ namespace SFA.Tests
             var synced = Db.Rows(Db.Sfa, "SELECT CusCode, IsSyncYida FROM CUS_Customer").ToDictionary(r => (string)r["CusCode"], r => r["IsSyncYida"]);
             Assert.Equal(true, synced["D1"]);
             Assert.Equal(true, synced["C1"]);
+            Assert.Equal(true, synced["C3"]);
             Assert.Equal(true, synced["T1"]);
         }
     }
