@@ -129,8 +129,9 @@ namespace Ralrolix.SyncProduct
                             updateIList.Add(new SFA_Product
                             {
                                 Id = id,
-                                Creater = "世达产品云",
+                                Creater = tempProduct.Creater,
                                 CreateTime = tempProduct.CreateTime,
+                                Ps = tempProduct.Ps,
                                 BuId = buId,
                                 ProductCode = item.goods_no,
                                 ProductName = item.title,

@@ -39,6 +39,7 @@ namespace SFA.Tests
             Assert.Equal(13m, updated["BuId"]);
             Assert.Equal("扳手", updated["ProductName"]);
             Assert.Equal(new DateTime(2020, 5, 6, 7, 8, 9), updated["CreateTime"]);
+            Assert.Equal(("someone", true), ((string)updated["Creater"], updated["Ps"]));
             Assert.Equal(true, updated["IsSync"]);
         }
     }
