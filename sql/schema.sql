@@ -1,5 +1,5 @@
 -- Schema of the two databases the jobs use: sfa (the SFA system) and procloud (the product cloud).
--- Loading it drops and recreates both. Tables are named as their classes in 004_ZENDARIXProjectDtos, columns as their properties.
+-- Loading it drops and recreates both. Tables are named as their classes in ZENDARIX.Project.Dtos, columns as their properties.
 
 DROP DATABASE IF EXISTS sfa;
 CREATE DATABASE sfa CHARACTER SET utf8mb4;

@@ -46,7 +46,7 @@ namespace SFA.Tests
                     ("@id", v.Id), ("@p", v.Person), ("@ps", v.Ps), ("@t", v.Time.ToString("yyyy-MM-dd HH:mm")), ("@s", v.State), ("@c", v.Contacts), ("@f", v.Id == 1 ? 12.5m : (decimal?)null));
             }
 
-            var (output, log) = ProgramRunner.Run("005_RalrolixGetLastWeekTrace", "Ralrolix.GetLastWeekTrace");
+            var (output, log) = ProgramRunner.Run("Ralrolix.GetLastWeekTrace", "Ralrolix.GetLastWeekTrace");
 
             Assert.Contains("上周跟踪人数：2", output);
             var reports = log.Split('\n').Where(l => l.Contains("【上周跟踪】{")).Select(l => JObject.Parse(l.Substring(l.IndexOf('{'))))
@@ -77,7 +77,7 @@ namespace SFA.Tests
         {
             Db.Truncate(Db.Sfa, "DV_DayVisitRecord");
 
-            var (output, log) = ProgramRunner.Run("005_RalrolixGetLastWeekTrace", "Ralrolix.GetLastWeekTrace");
+            var (output, log) = ProgramRunner.Run("Ralrolix.GetLastWeekTrace", "Ralrolix.GetLastWeekTrace");
 
             Assert.Contains("上周跟踪人数：0", output);
             Assert.Contains("没有拜访记录", log);

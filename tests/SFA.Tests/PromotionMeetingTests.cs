@@ -9,8 +9,9 @@ using ZENDARIX.Project.Utils.UnixTimeStamp;
 namespace SFA.Tests
 {
     /// <summary>
-    /// Programs 002 (HT form) and 008 (non-sales form, which also freezes on and posts to the ICS
-    /// test hosts) run the same flow on forms whose field ids differ.
+    /// UploadPromotionMeetingToICS (HT form) and UpPromotionMeetingToICS_NoSales (non-sales form,
+    /// which also freezes on and posts to the ICS test hosts) run the same flow on forms whose
+    /// field ids differ.
     /// </summary>
     public class PromotionMeetingTests
     {
@@ -22,14 +23,14 @@ namespace SFA.Tests
 
         public static readonly Form HT = new Form
         {
-            Folder = "002_RalrolixUploadPromotionMeetingTo", Assembly = "Ralrolix.UploadPromotionMeetingToICS", FormId = AllCore.formid_PMHTFormId,
+            Folder = "Ralrolix.UploadPromotionMeetingToICS", Assembly = "Ralrolix.UploadPromotionMeetingToICS", FormId = AllCore.formid_PMHTFormId,
             CodeField = "textField_l0kq7jzv", DateField = "cascadeDateField_l0j5k7nh", SkuA = "textField_kxeghci1", NameA = "textField_l0nblj6f",
             SkuB = "textField_l062vj46", NameB = "textField_l0nblj6e", NoticeTitle = "库存不足通知",
         };
 
         public static readonly Form NoSales = new Form
         {
-            Folder = "008_RalrolixUpPromotionMeetingToICSN", Assembly = "Ralrolix.UpPromotionMeetingToICS_NoSales", FormId = AllCore.formid_PMFormId_NoSales,
+            Folder = "Ralrolix.UpPromotionMeetingToICS_NoSales", Assembly = "Ralrolix.UpPromotionMeetingToICS_NoSales", FormId = AllCore.formid_PMFormId_NoSales,
             CodeField = "textField_l0kqak3l", DateField = "cascadeDateField_l0j5rue3", SkuA = "selectField_l07w4czr_id", NameA = "textField_l0ndxogv",
             SkuB = "selectField_l062vj45_id", NameB = "textField_l0ndxogw", NoticeTitle = "SAS提醒", AlsoTestHost = true,
         };

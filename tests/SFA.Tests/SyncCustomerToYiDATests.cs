@@ -51,7 +51,7 @@ namespace SFA.Tests
                 },
             });
 
-            ProgramRunner.Run("006_RalrolixSyncCustomerToYiDA", "Ralrolix.SyncCustomerToYiDA");
+            ProgramRunner.Run("Ralrolix.SyncCustomerToYiDA", "Ralrolix.SyncCustomerToYiDA");
 
             Dictionary<string, JToken> Form(string formUuid) =>
                 StandIn.Instances(StandIn.Production, formUuid).ToDictionary(i => (string)i["data"][AllCore.field_custCode], i => i["data"]);

@@ -21,7 +21,7 @@ namespace SFA.Tests
             Db.Execute(Db.Sfa, @"INSERT INTO SFA_Product (Id, Creater, CreateTime, Ps, BuId, ProductCode, ProductName, State, IsSync)
                 VALUES (7, 'someone', '2020-05-06 07:08:09', 1, 0, 'AE-1', '旧名', 0, 1)");
 
-            ProgramRunner.Run("007_RalrolixSyncProduct", "Ralrolix.SyncProduct");
+            ProgramRunner.Run("Ralrolix.SyncProduct", "Ralrolix.SyncProduct");
 
             var products = Db.Rows(Db.Sfa, "SELECT * FROM SFA_Product").ToDictionary(r => (string)r["ProductCode"]);
             Assert.Equal(new[] { "AE-1", "EC-1", "HT-1", "PPE-1" }, products.Keys.OrderBy(k => k));
