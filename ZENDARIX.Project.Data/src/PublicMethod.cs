@@ -873,7 +873,7 @@ namespace ZENDARIX.Project.Data
                 AM_ReservedRecords aM_ReservedRecords = new AM_ReservedRecords()
                 {
                     IdPerson = IdPerson,
-                    CreateTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd ZENDARIX:mm:ss")),
+                    CreateTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
                 };
                 db.Insertable(aM_ReservedRecords).ExecuteCommand();
             }
