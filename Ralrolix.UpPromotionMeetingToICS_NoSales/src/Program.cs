@@ -162,7 +162,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                                     .First(f => f.Title == item.title && f.PresentName == pre.Name);
                                                 if (result2 == null)
                                                 {
-                                                    YD_SyncPromotionMeetingRecord tionMeetingRecord = new YD_SyncPromotionMeetingRecord
+                                                    YD_SyncPromotionMeetingRecord meetingRecord = new YD_SyncPromotionMeetingRecord
                                                     {
                                                         Title = item.title,
                                                         PresentSkuId = pre.skuid,
@@ -171,7 +171,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                                         IsDongjie = true,
                                                         NoDongjieMemo = dongjies.Msg,
                                                     };
-                                                    db.Insertable(tionMeetingRecord).ExecuteCommand();
+                                                    db.Insertable(meetingRecord).ExecuteCommand();
                                                 }
                                                 else
                                                 {
@@ -189,7 +189,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                                     .First(f => f.Title == item.title && f.PresentName == pre.Name);
                                                 if (result2 == null)
                                                 {
-                                                    YD_SyncPromotionMeetingRecord tionMeetingRecord = new YD_SyncPromotionMeetingRecord
+                                                    YD_SyncPromotionMeetingRecord meetingRecord = new YD_SyncPromotionMeetingRecord
                                                     {
                                                         Title = item.title,
                                                         PresentSkuId = pre.skuid,
@@ -198,7 +198,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                                         IsDongjie = false,
                                                         NoDongjieMemo = dongjies.Msg,
                                                     };
-                                                    db.Insertable(tionMeetingRecord).ExecuteCommand();
+                                                    db.Insertable(meetingRecord).ExecuteCommand();
                                                 }
                                                 else
                                                 {
@@ -256,7 +256,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                 YD_SyncPromotionMeetingRecord result3 = db.Queryable<YD_SyncPromotionMeetingRecord>().First(f => f.Title == item.title);
                                 if (result3 == null)
                                 {
-                                    YD_SyncPromotionMeetingRecord tionMeetingRecord = new YD_SyncPromotionMeetingRecord
+                                    YD_SyncPromotionMeetingRecord meetingRecord = new YD_SyncPromotionMeetingRecord
                                     {
                                         Title = item.title,
                                         PresentSkuId = "",
@@ -265,7 +265,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                         IsDongjie = false,
                                         NoDongjieMemo = "不发放",
                                     };
-                                    db.Insertable(tionMeetingRecord).ExecuteCommand();
+                                    db.Insertable(meetingRecord).ExecuteCommand();
                                 }
                             }
                         }
@@ -561,7 +561,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                             {
                                 LogHelper.WriteLog("推成功一条成功：" + fieldData.textField_kse0wt9j, "推成功");
                                 //3更新此活动在本地更新状态，为同步成功
-                                int upCount = db.Updateable<YD_SyncPromotionMeetingRecord>()        //表名
+                                db.Updateable<YD_SyncPromotionMeetingRecord>()        //表名
                                         .SetColumns(it => new YD_SyncPromotionMeetingRecord()       //要改的列名
                                         {
                                             IsSync = true,               //修改值
@@ -588,7 +588,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                                 LogHelper.WriteLog("推送失败：" + fieldData.textField_kse0wt9j + "，返回原因：" + resultHttp.Msg, "推失败");
                                 Console.WriteLine("推送失败：" + fieldData.textField_kse0wt9j + "，返回原因：" + resultHttp.Msg);
 
-                                int upCount = db.Updateable<YD_SyncPromotionMeetingRecord>()       //表名
+                                db.Updateable<YD_SyncPromotionMeetingRecord>()       //表名
                                         .SetColumns(it => new YD_SyncPromotionMeetingRecord()       //要改的列名
                                         {
                                             IsSync = false,              //修改值
@@ -599,13 +599,13 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
 
                                 if (resultHttp.Msg.Contains("编号已经存在"))
                                 {
-                                    var update22 = new Dictionary<string, string>
+                                    var updateMD = new Dictionary<string, string>
                                         {
                                             { AppBase.AllCore.field_PMisSync_NoSales ?? "","是"},
                                         };
-                                    bool update22b = PublicOptions.Update(processInstanceId, update22);
+                                    PublicOptions.Update(processInstanceId, updateMD);
                                     //修改状态为已同步
-                                    var upCounts = db.Updateable<YD_SyncPromotionMeetingRecord>()        //表名
+                                    db.Updateable<YD_SyncPromotionMeetingRecord>()        //表名
                                     .SetColumns(it => new YD_SyncPromotionMeetingRecord()       //要改的列名
                                     {
                                         IsSync = true,               //修改值

@@ -340,8 +340,8 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                         {
                                             {AppBase.AllCore.field_Dongjie ?? "", "是" },
                                         };
-                                            var del = AppBase.PublicOptions.Update(processInstanceId, conss);
-                                            if (!del)
+                                            var update = AppBase.PublicOptions.Update(processInstanceId, conss);
+                                            if (!update)
                                             {
                                                 LogHelper.WriteLog(fieldData.textField_kse0wt9j + "修冻结步状态：失败", "OP");
                                             }
@@ -484,8 +484,8 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                         {
                                             {AppBase.AllCore.field_Return ?? "", "是" },
                                         };
-                                            var del = AppBase.PublicOptions.Update(processInstanceId, conss);
-                                            if (!del)
+                                            var update = AppBase.PublicOptions.Update(processInstanceId, conss);
+                                            if (!update)
                                             {
                                                 LogHelper.WriteLog(fieldData.textField_kse0wt9j + "修改还原状态：失败", "OP");
                                             }
@@ -648,7 +648,7 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                 LogHelper.WriteLog("推成功一条成功：" + fieldData.textField_kse0wt9j, "推成功");
                                 Console.WriteLine("推成功一条成功：" + fieldData.textField_kse0wt9j);
                                 //更改数据库
-                                int result = db.Updateable<YD_SyncPromotionMeetingRecord>()
+                                db.Updateable<YD_SyncPromotionMeetingRecord>()
                                                   .SetColumns(it => new YD_SyncPromotionMeetingRecord()
                                                   {
                                                       IsSync = true,
@@ -663,8 +663,8 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                     {
                                         {AppBase.AllCore.field_PMisSync ?? "", "是" },
                                     };
-                                    var del = AppBase.PublicOptions.Update(processInstanceId, cons2);
-                                    if (!del)
+                                    var update = AppBase.PublicOptions.Update(processInstanceId, cons2);
+                                    if (!update)
                                     {
                                         LogHelper.WriteLog(fieldData.textField_kse0wt9j + "修改同步状态：失败", "OP");
                                         Console.WriteLine(fieldData.textField_kse0wt9j + "修改同步状态：失败");
@@ -677,7 +677,7 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                 LogHelper.WriteLog("推送失败：" + fieldData.textField_kse0wt9j + "，返回原因：" + resultHttp.Msg, "推失败");
                                 Console.WriteLine("推送失败：" + fieldData.textField_kse0wt9j + "，返回原因：" + resultHttp.Msg);
                                 //更改数据库
-                                int result = db.Updateable<YD_SyncPromotionMeetingRecord>()
+                                db.Updateable<YD_SyncPromotionMeetingRecord>()
                                                   .SetColumns(it => new YD_SyncPromotionMeetingRecord()
                                                   {
                                                       IsSync = false,
@@ -691,7 +691,7 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                     {
                                         {AppBase.AllCore.field_PMisSync ?? "", "是" },
                                     };
-                                    var del = AppBase.PublicOptions.Update(processInstanceId, cons2);
+                                    AppBase.PublicOptions.Update(processInstanceId, cons2);
                                     db.Updateable<YD_SyncPromotionMeetingRecord>()
                                                   .SetColumns(it => new YD_SyncPromotionMeetingRecord()
                                                   {
