@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;
@@ -147,7 +148,7 @@ namespace AppBase
         private static string Post(string path, Dictionary<string, string> parameters)
         {
             var client = new RestClient(AppSettings.MapHost(AppSettings.Get("YiDA.Host").TrimEnd('/') + path));
-            client.Timeout = -1;
+            client.Timeout = Timeout.Infinite;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             request.AddParameter("appType", AppSettings.Get("YiDA.AppType"));

@@ -336,7 +336,6 @@ namespace Ralrolix.SyncCustomerToYiDA
                                 {AllCore.field_custName??"", cust.CompanyName},              //客户名称
                             };
                         var dataModel = JsonConvert.DeserializeObject<resultData>(PublicOptions.GetListDetails(AllCore.formid_channelCust, dic1, "1", "100"))?.result?.data;
-                        dataModel = dataModel?? null;
                         if (dataModel == null || dataModel?.Count() == 0)
                         {
                             Dictionary<string, string> dic = new Dictionary<string, string>
@@ -420,7 +419,6 @@ namespace Ralrolix.SyncCustomerToYiDA
                                  {AllCore.field_custCode??"", cust.CusCode},                  //客户代码
                             };
                         var dataModel = JsonConvert.DeserializeObject<resultData>(PublicOptions.GetListDetails(AllCore.formid_channelCust, dic1, "1", "100"))?.result?.data;
-                        dataModel = dataModel ?? null;
                         var yidaId = dataModel?.FirstOrDefault()?.formInstId;
                         var res = PublicOptions.Update(yidaId, dic);
                         System.Console.WriteLine(res);
@@ -500,7 +498,6 @@ namespace Ralrolix.SyncCustomerToYiDA
                                  {AllCore.field_custCode??"", cust.CusCode},                  //客户代码
                             };
                         var dataModel = JsonConvert.DeserializeObject<resultData>(PublicOptions.GetListDetails(AllCore.formid_terminalCust, dic1, "1", "100"))?.result?.data;
-                        dataModel = dataModel?? null;
                         if (dataModel == null || dataModel?.Count() == 0)
                         {
                             System.Console.WriteLine("宜搭不存在此客户");
@@ -601,7 +598,6 @@ namespace Ralrolix.SyncCustomerToYiDA
                                  {AllCore.field_custCode??"", cust.CusCode},                  //客户代码
                             };
                             var dataModel = JsonConvert.DeserializeObject<resultData>(PublicOptions.GetListDetails(AllCore.formid_terminalCust, dic1, "1", "100"))?.result?.data;
-                            dataModel = dataModel?? null;
                             var yidaId = dataModel?.FirstOrDefault()?.formInstId;
                             var res = PublicOptions.Update(yidaId, dic);
                             if (res)

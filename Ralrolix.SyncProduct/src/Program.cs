@@ -88,8 +88,8 @@ namespace Ralrolix.SyncProduct
                             ProductCode = item.goods_no,
                             ProductName = item.title,
                             ProductInfo = item.zhaiyao,
-                            ProductPrice = (decimal?)item.sell_price,
-                            State = item.status == 0 ? true : false,
+                            ProductPrice = item.sell_price,
+                            State = item.status == 0,
                             IsSync = false,
 
                         });
@@ -136,8 +136,8 @@ namespace Ralrolix.SyncProduct
                                 ProductCode = item.goods_no,
                                 ProductName = item.title,
                                 ProductInfo = item.zhaiyao,
-                                ProductPrice = (decimal?)item.sell_price,
-                                State = item.status == 0 ? true : false,
+                                ProductPrice = item.sell_price,
+                                State = item.status == 0,
                                 IsSync = tempProduct.IsSync,
                             });
                         }

@@ -25,7 +25,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
         /// <returns></returns>
         public static string GetDataTime(string datestamps)
         {
-            return new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(Convert.ToDouble(datestamps)).ToLocalTime().ToString("yyyy-MM-dd HH:mm");//精确到分
+            return DateTime.UnixEpoch.AddMilliseconds(Convert.ToDouble(datestamps)).ToLocalTime().ToString("yyyy-MM-dd HH:mm");//精确到分
         }
 
         static void Main(string[] args)
@@ -93,7 +93,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                     };
                     retModel SQRresultRunning = JsonConvert.DeserializeObject<retModel>(PublicOptions.GetListDetails_ProcessToRunning(AppBase.AllCore.formid_PMFormId_NoSales, dongjie));
                     LogHelper.WriteLog("22", "OP");
-                    List<dataAllModel> dataRunning = SQRresultRunning?.result?.data ?? null;
+                    List<dataAllModel> dataRunning = SQRresultRunning?.result?.data;
                     if (dataRunning != null && dataRunning?.Count() > 0)
                     {
                         LogHelper.WriteLog("22", "OP");
@@ -309,7 +309,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                         { AppBase.AllCore.field_Return_NoSales ?? "","否" }
                     };
                     retModel SQRresultRefuse = JsonConvert.DeserializeObject<retModel>(PublicOptions.GetListDetails_ProcessToRefuse(AppBase.AllCore.formid_PMFormId_NoSales, returns));
-                    List<dataAllModel> dataRefuse = SQRresultRefuse?.result?.data ?? null;
+                    List<dataAllModel> dataRefuse = SQRresultRefuse?.result?.data;
                     if (dataRefuse != null && dataRefuse?.Count() > 0)
                     {
                         foreach (var item in dataRefuse)
@@ -431,7 +431,7 @@ namespace Ralrolix.UpPromotionMeetingToICS_NoSales
                             { AppBase.AllCore.field_PMisSync_NoSales ?? "","否"}
                         };
                     retModel FinishApplyresult2 = JsonConvert.DeserializeObject<retModel>(PublicOptions.GetListDetails_Process_AMP(AppBase.AllCore.formid_PMFormId_NoSales, dic));
-                    List<dataAllModel> FinishApplydata2 = FinishApplyresult2?.result?.data ?? null;
+                    List<dataAllModel> FinishApplydata2 = FinishApplyresult2?.result?.data;
                     if (FinishApplydata2 != null && FinishApplydata2?.Count() > 0)
                     {
                         LogHelper.WriteLog("要上传的数据量：" + FinishApplydata2?.Count().ToString(), "OP");

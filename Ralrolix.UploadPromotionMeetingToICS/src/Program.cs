@@ -181,7 +181,7 @@ namespace Ralrolix.UploadPromotionMeetingToICS
         /// <returns></returns>
         public static string GetDataTime(string datestamps)
         {
-            DateTime dateStart = new DateTime(1970, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc);
+            DateTime dateStart = DateTime.UnixEpoch;
             return dateStart.AddMilliseconds(Convert.ToDouble(datestamps)).ToLocalTime().ToString("yyyy-MM-dd HH:mm");
         }
         #endregion
@@ -321,7 +321,7 @@ namespace Ralrolix.UploadPromotionMeetingToICS
                                                     var title = "库存不足通知";
                                                     var markdown = "你活动申请【" + fieldData.textField_l0kq7jzv + "】中一件或多件礼品库存不足，请更换礼品重新申请！";
                                                     var oapiMessageCorpconversationAsyncsendV2Response = DingTalks.SendInformation(AllCore.agentId, fieldData.textField_kv09yuhm, title, markdown,
-                                                      "" + "时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "", "http://#", HH.Dingtalk.Core.AccessToken.AccessToken.GetAccessToken());
+                                                      "时间：" + DateTime.Now.ToString("yyyy-MM-dd HH:mm"), "http://#", HH.Dingtalk.Core.AccessToken.AccessToken.GetAccessToken());
                                                     LogHelper.WriteLog("库存不足通知发通知返回：" + JsonConvert.SerializeObject(oapiMessageCorpconversationAsyncsendV2Response), markdown);
                                                 }
                                             }

@@ -37,7 +37,7 @@ namespace ZENDARIX.Project.Data
                 {
                     List<decimal> buIdList =
                        Db.Queryable<BA_SysEnType>().Where(w => w.Describe == "事业部" && buRoleList.Contains(w.Name)).Select(s => s.Id).ToList();
-                    query = query.Where(w => buIdList.Contains((decimal)w.BusinessDivision));
+                    query = query.Where(w => buIdList.Contains(w.BusinessDivision));
                 }
                 //销售地区筛选
                 List<string> areaRoleNameList = Db.Queryable<AC_SysRoles>().Where(w => sysAreaIdListTemp.Contains(w.Id)).Select(s => s.Name).ToList();

@@ -84,8 +84,7 @@ namespace ZENDARIX.Project.Utils
                 request.AllowAutoRedirect = false;//设置跳转
 
                 //取得返回参数
-                WebResponse response = null;
-                response = request.GetResponse();
+                WebResponse response = request.GetResponse();
                 //返回结果
                 string retString = "";
                 if (response != null)

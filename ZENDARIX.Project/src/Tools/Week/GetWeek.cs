@@ -50,8 +50,8 @@ namespace ZENDARIX.Project.Tools.Week
         {
             // Goes back as many days as the day number, so a Wednesday (3) moves 3 days earlier to
             // Sunday.
-            DateTime nowDate = Convert.ToDateTime(DateTime.Now);
-            decimal dw = Convert.ToDecimal(DateTime.Now.DayOfWeek);
+            DateTime nowDate = DateTime.Now;
+            int dw = (int)DateTime.Now.DayOfWeek;
             // On a Sunday the result is the Sunday one week earlier, never today.
             if (dw == 0)
             {
@@ -59,7 +59,7 @@ namespace ZENDARIX.Project.Tools.Week
             }
             else
             {
-                nowDate = nowDate.AddDays(-double.Parse(dw.ToString()));
+                nowDate = nowDate.AddDays(-dw);
             }
             return nowDate;
         }
@@ -72,14 +72,14 @@ namespace ZENDARIX.Project.Tools.Week
             DateTime nowDate = time;
             // Same stepping as the overload above, but it starts from the given time and keeps
             // that time's time of day.
-            decimal dw = Convert.ToDecimal(time.DayOfWeek);
+            int dw = (int)time.DayOfWeek;
             if (dw == 0)
             {
                 nowDate = nowDate.AddDays(-7);
             }
             else
             {
-                nowDate = nowDate.AddDays(-double.Parse(dw.ToString()));
+                nowDate = nowDate.AddDays(-dw);
             }
             return nowDate;
         }

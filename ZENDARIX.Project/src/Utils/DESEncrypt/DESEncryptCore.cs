@@ -14,7 +14,6 @@ namespace ZENDARIX.Project.Utils.DESEncrypt
             byte[] byIV = System.Text.ASCIIEncoding.ASCII.GetBytes(iv);
 
             using DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
-            int i = cryptoProvider.KeySize;
             using MemoryStream ms = new MemoryStream();
             using CryptoStream cst = new CryptoStream(ms, cryptoProvider.CreateEncryptor(byKey, byIV), CryptoStreamMode.Write);
 

@@ -12,6 +12,7 @@ using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Threading;
 using ZENDARIX.Project.Utils.Log;
 
 namespace ZENDARIX.Project.Utils.Http
@@ -65,7 +66,7 @@ namespace ZENDARIX.Project.Utils.Http
             if (string.IsNullOrEmpty(item.Value?.ToString()))
             {
                 //加转义
-                sb.AppendFormat("{0}={1}", string.IsNullOrEmpty(preStr) ? item.Key : preStr + "[" + item.Key + "]" /*url编码*/, System.Web.HttpUtility.UrlEncode((item.Value == null ? "" : item.Value.ToString())?.ToString()).ToString());
+                sb.AppendFormat("{0}={1}", string.IsNullOrEmpty(preStr) ? item.Key : preStr + "[" + item.Key + "]" /*url编码*/, System.Web.HttpUtility.UrlEncode(item.Value?.ToString() ?? ""));
                 sb.Append("&");
             }
             //数组
@@ -110,7 +111,7 @@ namespace ZENDARIX.Project.Utils.Http
             else
             {
                 //加转义
-                sb.AppendFormat("{0}={1}", string.IsNullOrEmpty(preStr) ? item.Key : preStr + "[" + item.Key + "]", System.Web.HttpUtility.UrlEncode((item.Value == null ? "" : item.Value.ToString())?.ToString()).ToString());
+                sb.AppendFormat("{0}={1}", string.IsNullOrEmpty(preStr) ? item.Key : preStr + "[" + item.Key + "]", System.Web.HttpUtility.UrlEncode(item.Value?.ToString() ?? ""));
                 sb.Append("&");
             }
             return sb.ToString();
@@ -128,10 +129,10 @@ namespace ZENDARIX.Project.Utils.Http
         public static SendPostNewRetModel SendPostNew(string url,string postData, string authorizationStr)
         {
             // postData is sent as a single form field named jsonStr, and authorizationStr goes
-            // unchanged into the Authorization header. Timeout -1 leaves the request with no
+            // unchanged into the Authorization header. Timeout.Infinite leaves the request with no
             // client-side timeout.
             var client = new RestClient(AppSettings.MapHost(url));
-            client.Timeout = -1;
+            client.Timeout = Timeout.Infinite;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Authorization", authorizationStr);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
@@ -172,7 +173,7 @@ namespace ZENDARIX.Project.Utils.Http
             // Authorization header.
             string url = "https://api.store.example/api/FProduct/ProductList";
             var client = new RestClient(AppSettings.MapHost(url));
-            client.Timeout = -1;
+            client.Timeout = Timeout.Infinite;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             request.AddParameter("UserInfoID", 10000);
@@ -190,7 +191,7 @@ namespace ZENDARIX.Project.Utils.Http
             // which maps only the product ID and name.
             string url = "http://test2.store.example/api/FProduct/ProductList";
             var client = new RestClient(AppSettings.MapHost(url));
-            client.Timeout = -1;
+            client.Timeout = Timeout.Infinite;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             request.AddParameter("UserInfoID", 10000);
@@ -312,7 +313,7 @@ namespace ZENDARIX.Project.Utils.Http
                 // status code is written to the console.
                 string url = "https://api.store.example/api/FUser/FUserLogin";
                 var client = new RestClient(AppSettings.MapHost(url));
-                client.Timeout = -1;
+                client.Timeout = Timeout.Infinite;
                 var request = new RestRequest(Method.POST);
                 request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
                 request.AddParameter("UserName", "api_user");
@@ -325,8 +326,8 @@ namespace ZENDARIX.Project.Utils.Http
             {
                 // The message is logged and the exception is thrown again, so the caller still
                 // sees the failure.
-                Log.LogHelper.WriteLog(e.Message, "获取ICStoken 报错");
-                throw e;
+                LogHelper.WriteLog(e.Message, "获取ICStoken 报错");
+                throw;
             }
 
         }
@@ -347,13 +348,13 @@ namespace ZENDARIX.Project.Utils.Http
             // code through LogHelper instead of the console.
             string url = "https://test1.store.example/api/FUser/FUserLogin";
             var client = new RestClient(AppSettings.MapHost(url));
-            client.Timeout = -1;
+            client.Timeout = Timeout.Infinite;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             request.AddParameter("UserName", "api_user");
             request.AddParameter("Password", "YOUR_PASSWORD");
             IRestResponse response = client.Execute(request);
-            Log.LogHelper.WriteLog(response.StatusCode.ToString(), "请求测试环境token接口：");
+            LogHelper.WriteLog(response.StatusCode.ToString(), "请求测试环境token接口：");
 
             return Newtonsoft.Json.JsonConvert.DeserializeObject<getTokenModel>(response.Content);
         }
@@ -375,7 +376,7 @@ namespace ZENDARIX.Project.Utils.Http
             string url = "https://api.store.example/api/FProduct/FrozenInventory";
            
             var client = new RestClient(AppSettings.MapHost(url));
-            client.Timeout = -1;
+            client.Timeout = Timeout.Infinite;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             request.AddHeader("Authorization", Token);
@@ -407,7 +408,7 @@ namespace ZENDARIX.Project.Utils.Http
             string url = "https://test1.store.example/api/FProduct/FrozenInventory";
 
             var client = new RestClient(AppSettings.MapHost(url));
-            client.Timeout = -1;
+            client.Timeout = Timeout.Infinite;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             request.AddHeader("Authorization", Token);
@@ -437,7 +438,7 @@ namespace ZENDARIX.Project.Utils.Http
             // has, and the token goes out unchanged as Authorization.
             string url = "https://api.store.example/api/FProduct/FRestoreInventory";
             var client = new RestClient(AppSettings.MapHost(url));
-            client.Timeout = -1;
+            client.Timeout = Timeout.Infinite;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             request.AddHeader("Authorization", Token);
@@ -467,7 +468,7 @@ namespace ZENDARIX.Project.Utils.Http
             // host than the _Test login and freeze calls.
             string url = "http://test2.store.example/api/FProduct/FRestoreInventory";
             var client = new RestClient(AppSettings.MapHost(url));
-            client.Timeout = -1;
+            client.Timeout = Timeout.Infinite;
             var request = new RestRequest(Method.POST);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             request.AddHeader("Authorization", Token);

@@ -19,7 +19,7 @@ namespace ZENDARIX.Project.Utils.UnixTimeStamp
         /// <returns>DateTime</returns>
         public static DateTime GetTime(string timeStamp)
         {
-            return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(Convert.ToDouble(timeStamp)).ToLocalTime();
+            return DateTime.UnixEpoch.AddMilliseconds(Convert.ToDouble(timeStamp)).ToLocalTime();
            
         }
 
@@ -32,7 +32,7 @@ namespace ZENDARIX.Project.Utils.UnixTimeStamp
         /// <returns>long</returns>
         public static long ConvertDateTimeInt(System.DateTime time)
         {
-            System.DateTime startTime = new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            System.DateTime startTime = DateTime.UnixEpoch;
             // Inverse of GetTime: the span from the epoch to the time in UTC in milliseconds,
             // rounded by Convert.ToInt64.
             return Convert.ToInt64((time.ToUniversalTime() - startTime).TotalMilliseconds);
@@ -50,11 +50,10 @@ namespace ZENDARIX.Project.Utils.UnixTimeStamp
         /// <returns></returns>
         public static DateTime GetDateTime(string timeStamp)
         {
-            DateTime dateTimeStart = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            // Integer division drops the milliseconds, and appending seven zeros turns seconds
-            // into ticks. Example: "1520222264789" becomes 1520222264 seconds, then
-            // 15202222640000000 ticks.
-            long lTime = long.Parse(long.Parse(timeStamp) / 1000 + "0000000");
+            DateTime dateTimeStart = DateTime.UnixEpoch;
+            // Integer division drops the milliseconds, and the seconds are then turned into ticks.
+            // Example: "1520222264789" becomes 1520222264 seconds, then 15202222640000000 ticks.
+            long lTime = long.Parse(timeStamp) / 1000 * TimeSpan.TicksPerSecond;
             TimeSpan toNow = new TimeSpan(lTime);
             DateTime dateTime = dateTimeStart.Add(toNow).ToLocalTime();
             return dateTime;
