@@ -16,7 +16,7 @@ namespace Ralrolix.GetLastWeekTrace
         /// <summary>
         /// 上周（周一至周日）每个业务员的拜访跟踪：周报汇总与拜访明细写入日志
         /// </summary>
-        public static void SyncDataFromProductCloud()
+        public static void LogLastWeekTrace()
         {
             try
             {

@@ -13,7 +13,7 @@ namespace Ralrolix.GetLastWeekTrace
         {
             Console.WriteLine("同步开始");
             LogHelper.WriteLog(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "同步开始");
-            SyncDataFromProductCloud();
+            LogLastWeekTrace();
             LogHelper.WriteLog(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), "同步结束");
             Console.WriteLine("同步完成");
             Environment.Exit(0); //退出程序
